@@ -1,0 +1,12 @@
+namespace Utilities
+{
+	/// <summary>
+	/// Holds no members.
+	/// </summary>
+	public class FileUtil
+	{
+		public FileUtil()
+		{
+		}
+	}
+}
