@@ -110,7 +110,7 @@ namespace Norrevik.DocumentDeployer
         // If the user specified a run, execute it.
         if (argList.Count == 2)
         {
-          scenario.ExecuteRun(argList[1], ref resultsDocument);
+          scenario.ExecuteRun(argList[1], out resultsDocument);
         }
         else if (dumpVariables)
         {

@@ -793,7 +793,7 @@ namespace Norrevik.DocumentDeployer.Core
                         // resources null throws a NullReferenceException before ThrowIfStatusError
                         // can report the server errors.
                         ResourceInfo[] resources = null;
-                        StatusInfo status = ResourceService.ListResources(docTypeName, ref resources);
+                        StatusInfo status = ResourceService.ListResources(docTypeName, out resources);
                         List<string> resourceNames = new List<string>();
                         foreach (ResourceInfo resource in resources)
                         {
@@ -827,7 +827,7 @@ namespace Norrevik.DocumentDeployer.Core
             InvokeWebServiceMethod(ResourceService, WebServiceType.Resource, "Failed to retrieve a resource.",
                 () => 
                     {
-                        ThrowIfStatusError(ResourceService.GetResourceXml(docTypeName, resourceName, ref resourceXml),
+                        ThrowIfStatusError(ResourceService.GetResourceXml(docTypeName, resourceName, out resourceXml),
                             "Failed to retrieve a resource.");
                         return null;
                     });

@@ -329,6 +329,7 @@ namespace Norrevik.DocumentDeployer.Core
 
             foreach (ScenarioDefinitionActionDefinitionVariable var in actionDefinitionRef.Variables)
             {
+                var.IsMapped = false;
                 actionParams.Add(var.name.ToLower(CultureInfo.InvariantCulture), var);
             }
 
@@ -349,9 +350,9 @@ namespace Norrevik.DocumentDeployer.Core
                     throw new DeployerCoreException("Undefined action parameter {0} for action {1}.", actionParam.name, action.name);
                 }
 
-                // Values are stored on the shared definition objects, so a value from an earlier
-                // call stays on the definition until this call overwrites it. Every declared
-                // variable must be mapped again here or the check below throws.
+                // Values are stored on the shared definition objects; IsMapped is cleared above for
+                // every call, so every declared variable must be mapped again here or the check
+                // below throws.
                 actionParams[actionParamNameKey].IsMapped = true;
                 if (actionParam.useXpathSpecified && actionParam.useXpath)
                 {
@@ -667,9 +668,8 @@ namespace Norrevik.DocumentDeployer.Core
         {
             try
             {
-                // Results go to the first Run element in the document; with imported or earlier
-                // runs present, that is not the Run element this run just added.
-                ExecuteAction(actionItem, runDocument.SelectSingleNode("/Results/Run"), contextNode);
+                // Results go to the last Run element in the document, the one this run just added.
+                ExecuteAction(actionItem, runDocument.SelectSingleNode("/Results/Run[last()]"), contextNode);
             }
             catch (DeployerCoreException exception)
             {

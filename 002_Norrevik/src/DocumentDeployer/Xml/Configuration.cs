@@ -85,4 +85,31 @@ namespace Norrevik.DocumentDeployer.Xml {
             }
         }
     }
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.1")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true)]
+    public class ConfigurationLoggingDestination {
+        private string nameField;
+        private string argumentField;
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string name {
+            get {
+                return this.nameField;
+            }
+            set {
+                this.nameField = value;
+            }
+        }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string argument {
+            get {
+                return this.argumentField;
+            }
+            set {
+                this.argumentField = value;
+            }
+        }
+    }
 }

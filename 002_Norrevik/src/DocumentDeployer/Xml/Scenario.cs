@@ -421,4 +421,287 @@ namespace Norrevik.DocumentDeployer.Xml {
             }
         }
     }
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.1")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true)]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="", IsNullable=false)]
+    public class Action {
+        private ActionParam[] paramField;
+        private string nameField;
+        private bool ignoreFailureField;
+        private bool ignoreFailureFieldSpecified;
+        [System.Xml.Serialization.XmlElementAttribute("param")]
+        public ActionParam[] param {
+            get {
+                return this.paramField;
+            }
+            set {
+                this.paramField = value;
+            }
+        }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string name {
+            get {
+                return this.nameField;
+            }
+            set {
+                this.nameField = value;
+            }
+        }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public bool ignoreFailure {
+            get {
+                return this.ignoreFailureField;
+            }
+            set {
+                this.ignoreFailureField = value;
+            }
+        }
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool ignoreFailureSpecified {
+            get {
+                return this.ignoreFailureFieldSpecified;
+            }
+            set {
+                this.ignoreFailureFieldSpecified = value;
+            }
+        }
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.1")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true)]
+    public class ActionParam {
+        private string nameField;
+        private string valueField;
+        private bool useXpathField;
+        private bool useXpathFieldSpecified;
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string name {
+            get {
+                return this.nameField;
+            }
+            set {
+                this.nameField = value;
+            }
+        }
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public string Value {
+            get {
+                return this.valueField;
+            }
+            set {
+                this.valueField = value;
+            }
+        }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public bool useXpath {
+            get {
+                return this.useXpathField;
+            }
+            set {
+                this.useXpathField = value;
+            }
+        }
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool useXpathSpecified {
+            get {
+                return this.useXpathFieldSpecified;
+            }
+            set {
+                this.useXpathFieldSpecified = value;
+            }
+        }
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.1")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true)]
+    public class Method {
+        private object[] itemsField;
+        private ItemsChoiceType[] itemsElementNameField;
+        private string classField;
+        private string nameField;
+        private string tagField;
+        private string conditionField;
+        [System.Xml.Serialization.XmlElementAttribute("LiteralParameter", typeof(string))]
+        [System.Xml.Serialization.XmlElementAttribute("PluginParameter", typeof(PluginParameter))]
+        [System.Xml.Serialization.XmlElementAttribute("XPathParameter", typeof(string))]
+        [System.Xml.Serialization.XmlChoiceIdentifierAttribute("ItemsElementName")]
+        public object[] Items {
+            get {
+                return this.itemsField;
+            }
+            set {
+                this.itemsField = value;
+            }
+        }
+        [System.Xml.Serialization.XmlElementAttribute("ItemsElementName")]
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public ItemsChoiceType[] ItemsElementName {
+            get {
+                return this.itemsElementNameField;
+            }
+            set {
+                this.itemsElementNameField = value;
+            }
+        }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string @class {
+            get {
+                return this.classField;
+            }
+            set {
+                this.classField = value;
+            }
+        }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string name {
+            get {
+                return this.nameField;
+            }
+            set {
+                this.nameField = value;
+            }
+        }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string tag {
+            get {
+                return this.tagField;
+            }
+            set {
+                this.tagField = value;
+            }
+        }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string condition {
+            get {
+                return this.conditionField;
+            }
+            set {
+                this.conditionField = value;
+            }
+        }
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.1")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true)]
+    public class PluginParameter {
+        private Method methodField;
+        public Method Method {
+            get {
+                return this.methodField;
+            }
+            set {
+                this.methodField = value;
+            }
+        }
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.1")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true)]
+    public class ScenarioDefinitionGlobalVariable {
+        private string nameField;
+        private string valueField;
+        private bool useXpathField;
+        private bool useXpathFieldSpecified;
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string name {
+            get {
+                return this.nameField;
+            }
+            set {
+                this.nameField = value;
+            }
+        }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string value {
+            get {
+                return this.valueField;
+            }
+            set {
+                this.valueField = value;
+            }
+        }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public bool useXpath {
+            get {
+                return this.useXpathField;
+            }
+            set {
+                this.useXpathField = value;
+            }
+        }
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool useXpathSpecified {
+            get {
+                return this.useXpathFieldSpecified;
+            }
+            set {
+                this.useXpathFieldSpecified = value;
+            }
+        }
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.1")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true)]
+    public class ScenarioDefinitionActionDefinitionVariable {
+        private string nameField;
+        private bool outputField;
+        private string valueField;
+        private bool isMappedField;
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string name {
+            get {
+                return this.nameField;
+            }
+            set {
+                this.nameField = value;
+            }
+        }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public bool output {
+            get {
+                return this.outputField;
+            }
+            set {
+                this.outputField = value;
+            }
+        }
+        /// <summary>Run-time state: the value bound by the current call, not read from XML.</summary>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public string Value {
+            get {
+                return this.valueField;
+            }
+            set {
+                this.valueField = value;
+            }
+        }
+        /// <summary>Run-time state: set when the current call binds this variable.</summary>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool IsMapped {
+            get {
+                return this.isMappedField;
+            }
+            set {
+                this.isMappedField = value;
+            }
+        }
+    }
 }

@@ -1,0 +1,47 @@
+using System;
+using System.IO;
+using System.Reflection;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Norrevik.Tests
+{
+    /// <summary>Runs DocumentDeployer's own Main in this process and captures what it prints.</summary>
+    public static class DeployerRunner
+    {
+        public static int Run(out string output, params string[] args)
+        {
+            MethodInfo main = Assembly.Load("DocumentDeployer").GetType("Norrevik.DocumentDeployer.DocumentDeployer")
+                .GetMethod("Main", BindingFlags.Public | BindingFlags.Static);
+            TextWriter console = Console.Out;
+            StringWriter writer = new StringWriter();
+            Console.SetOut(writer);
+            try
+            {
+                return (int)main.Invoke(null, new object[] { args });
+            }
+            finally
+            {
+                Console.SetOut(console);
+                output = writer.ToString();
+            }
+        }
+
+        /// <summary>A new empty folder under the temp path.</summary>
+        public static string TempFolder()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "norrevik-" + Path.GetRandomFileName());
+            Directory.CreateDirectory(folder);
+            return folder;
+        }
+
+        /// <summary>Writes a scenario (the inner XML of ScenarioDefinition) into folder and returns its path.</summary>
+        public static string WriteScenario(string folder, string innerXml)
+        {
+            string path = Path.Combine(folder, "scenario.xml");
+            File.WriteAllText(path, "<ScenarioDefinition xmlns:dd=\"http://www.norrevik.example/DocumentDeployer\">" + innerXml + "</ScenarioDefinition>");
+            return path;
+        }
+    }
+}
