@@ -100,6 +100,14 @@ namespace DrabeRen
             base.Uninstall(savedState);
         }
 
+        // Mono has no COM activation and throws where .NET returns null for an unregistered ProgID:
+        // either way InfoPath is not there.
+        private static Type InfoPathType()
+        {
+            try { return Type.GetTypeFromProgID("InfoPath.ExternalApplication"); }
+            catch (NotImplementedException) { return null; }
+        }
+
         public void UnregisterForm(string path, string name)
         {
             object ifApp = null;
@@ -107,7 +115,7 @@ namespace DrabeRen
             {
                 // This returns null when the ProgID is not registered, which means InfoPath is not
                 // installed. That case takes the "not found" branch instead of throwing.
-                Type ifAppType = Type.GetTypeFromProgID("InfoPath.ExternalApplication");
+                Type ifAppType = InfoPathType();
 
                 if (ifAppType != null)
                 {
@@ -155,7 +163,7 @@ namespace DrabeRen
             object ifApp = null;
             try
             {
-                Type ifAppType = Type.GetTypeFromProgID("InfoPath.ExternalApplication");
+                Type ifAppType = InfoPathType();
 
                 if (ifAppType != null)
                 {
