@@ -2,6 +2,7 @@ using System;
 using System.Net;
 using System.Runtime.InteropServices;
 using System.Web.Services.Protocols;
+using MeldaRix;
 
 namespace Norrevik.Dbxl.Client
 {

@@ -1,5 +1,7 @@
 using System;
 using System.Net;
+using System.Runtime.InteropServices;
+using System.Text;
 using System.Web.Services.Protocols;
 
 namespace MeldaRix
@@ -148,5 +150,69 @@ namespace MeldaRix
             authenticationType = string.Empty;
             return false;
         }
+
+        private const int CREDUI_MAX_USERNAME_LENGTH = 513;
+        private const int CREDUI_MAX_PASSWORD_LENGTH = 256;
+
+        [DllImport("credui.dll", CharSet = CharSet.Unicode)]
+        private static extern CredUIReturnCodes CredUIPromptForCredentials(ref CREDUI_INFO uiInfo, string targetName,
+            IntPtr reserved, int authError, StringBuilder userName, int maxUserName, StringBuilder password,
+            int maxPassword, [MarshalAs(UnmanagedType.Bool)] ref bool save, CREDUI_FLAGS flags);
+
+        /// <summary>
+        /// Shows the Windows credentials dialog (credui.dll) for the given server. The user name and
+        /// password passed in fill the dialog; on return they hold what the user entered.
+        /// </summary>
+        /// <param name="uiInfo">Caption, message, banner and parent window of the dialog; its size is set here.</param>
+        /// <param name="targetName">The server the credentials are for.</param>
+        /// <param name="authError">The error that made the prompt needed, or 0.</param>
+        /// <param name="user">User name.</param>
+        /// <param name="password">Password.</param>
+        /// <param name="save">State of the dialog's save check box.</param>
+        /// <param name="flags">Dialog options.</param>
+        /// <returns>NO_ERROR when the user confirmed the dialog.</returns>
+        public static CredUIReturnCodes PromptForCredentials(ref CREDUI_INFO uiInfo, string targetName, int authError,
+            ref string user, ref string password, ref bool save, CREDUI_FLAGS flags)
+        {
+            StringBuilder userBuffer = new StringBuilder(user, CREDUI_MAX_USERNAME_LENGTH);
+            StringBuilder passwordBuffer = new StringBuilder(password, CREDUI_MAX_PASSWORD_LENGTH);
+            uiInfo.cbSize = Marshal.SizeOf(uiInfo);
+            CredUIReturnCodes result = CredUIPromptForCredentials(ref uiInfo, targetName, IntPtr.Zero, authError,
+                userBuffer, CREDUI_MAX_USERNAME_LENGTH, passwordBuffer, CREDUI_MAX_PASSWORD_LENGTH, ref save, flags);
+            user = userBuffer.ToString();
+            password = passwordBuffer.ToString();
+            return result;
+        }
+    }
+
+    /// <summary>
+    /// The CREDUI_INFO structure of credui.dll.
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode)]
+    public struct CREDUI_INFO
+    {
+        public int cbSize;
+        public IntPtr hwndParent;
+        public string pszMessageText;
+        public string pszCaptionText;
+        public IntPtr hbmBanner;
+    }
+
+    /// <summary>
+    /// Options of the credentials dialog (CREDUI_FLAGS_*).
+    /// </summary>
+    [Flags]
+    public enum CREDUI_FLAGS
+    {
+        DO_NOT_PERSIST = 0x2
+    }
+
+    /// <summary>
+    /// Results of the credentials dialog.
+    /// </summary>
+    public enum CredUIReturnCodes
+    {
+        NO_ERROR = 0,
+        ERROR_CANCELLED = 1223
     }
 }
