@@ -12,8 +12,11 @@ namespace Norrevik.Tests
     {
         public static int Run(out string output, params string[] args)
         {
-            MethodInfo main = Assembly.Load("DocumentDeployer").GetType("Norrevik.DocumentDeployer.DocumentDeployer")
+            Assembly deployer = Assembly.Load("DocumentDeployer");
+            MethodInfo main = deployer.GetType("Norrevik.DocumentDeployer.DocumentDeployer")
                 .GetMethod("Main", BindingFlags.Public | BindingFlags.Static);
+            // As a user runs it: from its own folder, where a Class compiled from Source finds DeployerCore.dll.
+            Environment.CurrentDirectory = Path.GetDirectoryName(deployer.Location);
             TextWriter console = Console.Out;
             StringWriter writer = new StringWriter();
             Console.SetOut(writer);
