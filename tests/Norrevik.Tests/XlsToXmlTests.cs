@@ -54,10 +54,10 @@ namespace Norrevik.Tests
                 "<Field name=\"Qty\" xpath=\"my:Qty\" type=\"integer\"/></Fields></Mapping></ChildSheet></ChildSheets></Mapping>" + general + "</MappingDefinition>";
         }
 
-        private void WriteConfig(string appSettings, string sections = "")
+        private void WriteConfig(string appSettings, string sections = "", bool server = false)
         {
             File.WriteAllText(Path.Combine(m_dir, "XLS_to_XML.exe.config"), "<configuration>" + Sections +
-                "<appSettings><add key=\"dbxlWebserviceURL\" value=\"http://127.0.0.1:9\" /><add key=\"LocalOutputOnly\" value=\"true\" />" +
+                "<appSettings><add key=\"dbxlWebserviceURL\" value=\"http://127.0.0.1:9\" /><add key=\"LocalOutputOnly\" value=\"" + (!server).ToString().ToLower() + "\" />" +
                 appSettings + "</appSettings>" + sections + "</configuration>");
         }
 
@@ -110,6 +110,39 @@ namespace Norrevik.Tests
             Assert.Contains("<my:Id>1</my:Id><my:Customer>Alice</my:Customer><my:Date xsi:nil=\"false\">2024-03-05</my:Date>", alice);
             Assert.Contains("<my:Lines><my:Line><my:Item>Pen</my:Item><my:Qty>2</my:Qty></my:Line><my:Line><my:Item>Ink</my:Item><my:Qty>1</my:Qty></my:Line></my:Lines>", alice);
             Assert.Contains("<my:Lines></my:Lines>", Output("3_Carl.xml").OuterXml);
+        }
+
+        [Fact]
+        public void ServerModeSubmitsNewRowsAndFindsThemByKeyOnTheNextRun()
+        {
+            var server = new DbxlServer.Server();
+            var probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            probe.Start();
+            string url = "http://127.0.0.1:" + ((System.Net.IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            server.Start(int.Parse(url.Substring(url.LastIndexOf(':') + 1)));
+            try
+            {
+                var documents = new Norrevik.Dbxl.Client.DbxlClient(url).DbxlDocumentService;
+                documents.SetDocumentType(new Norrevik.Dbxl.Client.DocumentTypeInfo { Name = "Orders", Template = new byte[1] }, null, null);
+                Func<bool, string> mapping = overwrite => Mapping("orders.xlsx", "Orders").Replace("<FileNameInfo>",
+                    "<DbxlSubmitOptions><DocumentType>Orders</DocumentType><FormNameColumn>Customer</FormNameColumn><UseIndexes>false</UseIndexes>" +
+                    "<DocumentFilterXPath>/my:Order[my:Id='{0}']</DocumentFilterXPath><AllowDocumentOverwrite>" + overwrite.ToString().ToLower() +
+                    "</AllowDocumentOverwrite></DbxlSubmitOptions><FileNameInfo>").Replace("<KeyParamsInfo/>", "<KeyParamsInfo><KeyInfo columnname=\"OrderId\" indexname=\"Id\"/></KeyParamsInfo>");
+                File.WriteAllText(Path.Combine(m_dir, "Mapping.xml"), mapping(false));
+                WriteConfig("<add key=\"UseExternalMapping\" value=\"true\" /><add key=\"ExternalMappingFile\" value=\"Mapping.xml\" />", "", true);
+                Assert.Contains("Records created in DBXL\t\t\t\t: 3", Run("--dbxlUrl=" + url));
+                Assert.Contains("Records that already exist in DBXL\t\t: 3", Run("--dbxlUrl=" + url));
+                File.WriteAllText(Path.Combine(m_dir, "Mapping.xml"), mapping(true));
+                Assert.Contains("Records created in DBXL\t\t\t\t: 3", Run("--dbxlUrl=" + url));
+                Norrevik.Dbxl.Client.DocumentInfo[] found;
+                documents.QueryDocuments("Orders", "/my:Order", null, out found);
+                Assert.Equal(3, found.Length);
+            }
+            finally
+            {
+                server.Stop();
+            }
         }
 
         [Fact]
