@@ -10,6 +10,8 @@ using System.Diagnostics;
 using System.Windows.Forms;
 using Microsoft.Office.InfoPath;
 using Norrevik.CabLibWrapper;
+using Norrevik.InfoPath.Utility;
+using Utilities;
 
 namespace XLS_to_XML_Mapper
 {
@@ -430,8 +432,9 @@ namespace XLS_to_XML_Mapper
 
         private string SaveAttachmentToFile(XPathNavigator attachment)
         {
-            Baes64Decoder decoder = new Baes64Decoder(attachment.ToString());
-            string tempSavePath = decoder.SaveAttachment(Path.GetTempPath());
+            InfoPathAttachment decoder = InfoPathAttachment.DecodeAttachment(attachment.ToString());
+            string tempSavePath = Path.Combine(Path.GetTempPath(), decoder.FileName);
+            File.WriteAllBytes(tempSavePath, decoder.FileData);
             return tempSavePath;
         }
 
