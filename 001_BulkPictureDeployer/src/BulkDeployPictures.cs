@@ -1,5 +1,5 @@
 using Norrevik.DocumentDeployer.Core;
-using Norrevik.DocumentDeployer.Core.Logging;
+using LoggingLevel = Norrevik.DocumentDeployer.Core.Logging.LoggingLevel;
 using System;
 using System.IO;
 using System.Xml;
@@ -43,7 +43,7 @@ namespace BulkPictureDeployer
                         return result;
                     }
 
-                    objectModel.LogLine(string.Format("Uploading document with '{0}'", filePath), LoggingLevel.Warn);
+                    objectModel.LogLine(string.Format("Uploading document with '{0}'", filePath), LoggingLevel.Warning);
                     
                     // get the base 64 data
                     var fileAsBytes = File.ReadAllBytes(filePath);
@@ -60,7 +60,7 @@ namespace BulkPictureDeployer
             {
                 // A missing folder is only logged; the caller still receives an empty result
                 // element.
-                objectModel.LogLine(string.Format("Directory '{0}' does not exist", _pathToPictures), LoggingLevel.Error);
+                objectModel.LogLine(string.Format("Directory '{0}' does not exist", _pathToPictures), LoggingLevel.Errors);
 
             }
 

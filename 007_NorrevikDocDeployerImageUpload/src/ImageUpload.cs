@@ -3,9 +3,8 @@ using System.Collections.Generic;
 using System.IO;
 using System.Xml;
 using Norrevik.DocumentDeployer.Core;
-using Norrevik.DocumentDeployer.Core.Norrevik.Dbxl2;
+using Norrevik.Dbxl.Client;
 using CoreLogging = Norrevik.DocumentDeployer.Core.Logging;
-using Norrevik.DocumentDeployer.Core.Norrevik.DbxlAgent;
 using Norrevik.InfoPath.Utility;
 
 namespace Norrevik.DocDeployer.ImageUpload

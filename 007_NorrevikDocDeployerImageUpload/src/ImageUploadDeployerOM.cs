@@ -1,8 +1,7 @@
 using System;
 using Norrevik.DocumentDeployer.Core;
 using CoreLogging = Norrevik.DocumentDeployer.Core.Logging;
-using Norrevik.DocumentDeployer.Core.Norrevik.Dbxl2;
-using Norrevik.DocumentDeployer.Core.Norrevik.DbxlAgent;
+using Norrevik.Dbxl.Client;
 using System.Xml;
 using System.IO;
 
@@ -60,6 +59,16 @@ namespace Norrevik.DocDeployer.ImageUpload
 		}
 
 		public XmlNode EnumerateDocumentIds(string databaseName, string tableName, string returnColumns, string filterColumns, string filterCriteria)
+		{
+			throw new Exception("The method or operation is not implemented.");
+		}
+
+		public XmlNode PerformDbQuery(string queryXml)
+		{
+			throw new Exception("The method or operation is not implemented.");
+		}
+
+		public XmlNode PerformDocumentNodeQuery(string queryXml)
 		{
 			throw new Exception("The method or operation is not implemented.");
 		}
