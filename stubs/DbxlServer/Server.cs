@@ -109,9 +109,9 @@ namespace DbxlServer
                 XmlNode list = operation["listName", operation.NamespaceURI];
                 XmlNode limit = operation["rowLimit", operation.NamespaceURI];
                 int rowLimit;
-                int[] ids = _store.ListItems(list == null ? "" : list.InnerText,
+                string[][] rows = _store.ListItems(list == null ? "" : list.InnerText,
                     limit != null && int.TryParse(limit.InnerText, out rowLimit) ? rowLimit : int.MaxValue);
-                WriteEnvelope(response, 200, w => WriteListItems(w, operation.NamespaceURI, ids));
+                WriteEnvelope(response, 200, w => WriteListItems(w, operation.NamespaceURI, rows));
                 return;
             }
 
@@ -133,17 +133,23 @@ namespace DbxlServer
         }
 
         /// <summary>The rows of a list in the SharePoint-style rowset a GetListItems answer carries.</summary>
-        private static void WriteListItems(XmlWriter w, string ns, int[] ids)
+        private static void WriteListItems(XmlWriter w, string ns, string[][] rows)
         {
             w.WriteStartElement("GetListItemsResponse", ns);
             w.WriteStartElement("GetListItemsResult", ns);
             w.WriteStartElement("listitems", "");
             w.WriteStartElement("rs", "data", "urn:schemas-microsoft-com:rowset");
-            w.WriteAttributeString("ItemCount", ids.Length.ToString());
-            foreach (int id in ids)
+            w.WriteAttributeString("ItemCount", rows.Length.ToString());
+            foreach (string[] row in rows)
             {
                 w.WriteStartElement("z", "row", "#RowsetSchema");
-                w.WriteAttributeString("ows_ID", id.ToString());
+                w.WriteAttributeString("ows_ID", row[0]);
+                if (row[1] != null)
+                {
+                    // A document stored under a key: the key and the client's time of it.
+                    w.WriteAttributeString("ows_Key", row[1]);
+                    w.WriteAttributeString("ows_KeyClientDateTime", row[2] ?? "");
+                }
                 w.WriteEndElement();
             }
             w.WriteEndElement();

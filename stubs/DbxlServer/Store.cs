@@ -34,7 +34,7 @@ namespace DbxlServer
         {
             public int Id;
             public DocType Type;
-            public string Xml, Name, Author, Description, Key;
+            public string Xml, Name, Author, Description, Key, KeyClientDateTime;
         }
 
         /// <summary>The server's one domain: every document type with no DomainId (or 0) is in it.</summary>
@@ -57,9 +57,9 @@ namespace DbxlServer
                         return Ok(doc.Id, doc.Id.ToString());
                     }
                 case "SubmitDocumentWithKey":
-                    // Stored under the key, which later submits with the same key replace; the doc id
-                    // answered is -1, as the callers expect of keyed submits.
-                    Submit((string)a[1], (string)a[0], (string)a[4], (string)a[5], (string)a[6], (string)a[2]);
+                    // Stored under the key (with the client's time of it), which later submits with the
+                    // same key replace; the doc id answered is -1, as the callers expect of keyed submits.
+                    Submit((string)a[1], (string)a[0], (string)a[4], (string)a[5], (string)a[6], (string)a[2]).KeyClientDateTime = (string)a[3];
                     return Ok(-1, a[2]);
                 case "GetDocument": return Ok(new DocumentInfo { DocID = FindDocument((int)a[0]).Id });
                 case "RemoveDocument": _docs.Remove(FindDocument((int)a[0]).Id); return Ok();
@@ -115,13 +115,14 @@ namespace DbxlServer
             return _docs.TryGetValue(docId, out doc) ? doc.Xml : null;
         }
 
-        /// <summary>The ids of a list "##{document type id}", at most rowLimit of them.</summary>
-        public int[] ListItems(string listName, int rowLimit)
+        /// <summary>The documents of a list "##{document type id}", at most rowLimit of them: each its id, and
+        /// the key and the client's time of it for one stored under a key.</summary>
+        public string[][] ListItems(string listName, int rowLimit)
         {
             DocType type = _types.Values.FirstOrDefault(t => "##" + t.Info.ID == listName);
             if (type == null)
                 throw new InvalidOperationException("There is no list " + listName + ".");
-            return DocsOf(type).Take(rowLimit).Select(d => d.Id).ToArray();
+            return DocsOf(type).Take(rowLimit).Select(d => new[] { d.Id.ToString(), d.Key, d.KeyClientDateTime }).ToArray();
         }
 
         private static object[] Ok(params object[] outs)
@@ -129,10 +130,12 @@ namespace DbxlServer
             return new object[] { new StatusInfo { Success = true, Errors = new ErrorInfo[0] } }.Concat(outs).ToArray();
         }
 
+        /// <summary>The type of that name, or of that id for a name "##{id}" (as callers address a type by id).</summary>
         private DocType FindType(object name)
         {
             DocType type;
-            if (name == null || !_types.TryGetValue((string)name, out type))
+            if (name == null || !_types.TryGetValue((string)name, out type)
+                && (type = _types.Values.FirstOrDefault(t => "##" + t.Info.ID == (string)name)) == null)
                 throw new DbxlError("DocumentTypeNotFound", "Document type '{0}' does not exist.", name);
             return type;
         }

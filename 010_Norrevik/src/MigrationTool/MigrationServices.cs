@@ -10,7 +10,7 @@ using System.Xml.Serialization;
 using System.Xml.Xsl;
 
 using Norrevik.DocumentDeployer.Core;
-using Norrevik.DocumentDeployer.Core.Logging;
+using static Norrevik.DocumentDeployer.Core.Logging;
 using Norrevik.MigrationTool.Utility;
 using Norrevik.Util;
 
@@ -21,7 +21,7 @@ namespace Norrevik.MigrationTool
 	/// </summary>
 	public class MigrationServices
     {
-        private const string WebserviceNamespace = "http://norrevik.example/webservices/";
+        private const string WebserviceNamespace = "http://norrevik.com/webservices/";
         private const string SoapNamespace = "http://schemas.xmlsoap.org/soap/envelope/";
         private const string XsiNamespace = "http://www.w3.org/2001/XMLSchema-instance";
 
@@ -947,8 +947,8 @@ namespace Norrevik.MigrationTool
                 sampleDoc.Load(documentPath);
 
                 // Collect data from PI, and ensure stuff requested via webservice params overrides existing data
-                Utilities.GetMetaDataFromDbxlPI(sampleDoc, ref docTypeName,
-                    ref docid, ref createdBy, ref createdOn, ref modifiedOn);
+                Utilities.GetMetaDataFromDbxlPI(sampleDoc, out docTypeName,
+                    out docid, out createdBy, out createdOn, out modifiedOn);
 
 				if (!string.IsNullOrEmpty(docTypeNameOverride))
 				{

@@ -13,7 +13,7 @@ namespace Norrevik.DocumentDeployer.Core
         /// Lower values are more severe; a message is written when its level is at or below the
         /// current level.
         /// </summary>
-        public enum LoggingLevel { Critical = 0, Errors = 1, Warning = 2, Normal = 3, Detailed = 4, Verbose = 5 }
+        public enum LoggingLevel { Critical = 0, Errors = 1, Warning = 2, Normal = 3, Detailed = 4, Verbose = 5, Verbose1 = 6, Verbose2 = 7, Verbose3 = 8 }
         LoggingLevel _currentLevel;
         List<ILoggingDestination> _loggingDestinations;
 

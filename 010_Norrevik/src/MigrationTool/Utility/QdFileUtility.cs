@@ -9,6 +9,7 @@ namespace Norrevik.MigrationTool.Utility
 {
     class QdFileUtility
     {
+        internal const string QdImageDocTypeName = "QdImage";
         private const string qdFileMyUri = @"http://schemas.microsoft.com/office/infopath/2003/myXSD/2008-08-21T22:28:06";
         private const string c_qdFileXml =
             @"

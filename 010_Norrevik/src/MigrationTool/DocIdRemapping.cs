@@ -1,0 +1,26 @@
+namespace Norrevik.MigrationTool {
+    using System.Xml.Serialization;
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "2.0.50727.42")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true)]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="", IsNullable=false)]
+    public partial class DocIdRemapping {
+        
+        private RemapDocumentType[] remapDocumentTypeField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("RemapDocumentType")]
+        public RemapDocumentType[] RemapDocumentType {
+            get {
+                return this.remapDocumentTypeField;
+            }
+            set {
+                this.remapDocumentTypeField = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,285 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Text.RegularExpressions;
+using System.Xml;
+using Norrevik.CabLibWrapper;
+using Norrevik.Dbxl.Client;
+using Norrevik.InfoPath.Utility;
+using Xunit;
+
+namespace Norrevik.Tests
+{
+    /// <summary>
+    /// The migration window's jobs (the runs of Scenarios/Migrate.xml and ReshredDocuments.xml, with
+    /// Norrevik.MigrationTool and the taxonomy tools of Norrevik.DocumentDeployer.MeldaRix), run through
+    /// DocumentDeployer against two replacement servers: a source with the type Orders (three keyed
+    /// documents, its admin qForm OrdersAdmin, taxonomy and flow documents) and a fresh target.
+    /// </summary>
+    public class MigrationTests : IDisposable
+    {
+        readonly DbxlServer.Server _source = new DbxlServer.Server(), _target = new DbxlServer.Server();
+        readonly string _folder = DeployerRunner.TempFolder();
+        readonly string _sourceUrl, _targetUrl;
+
+        static readonly string[] QdTypes = { "QdHierarchy", "QdCategory", "QdTags", "QdRatings", "QdEmailFlow" };
+
+        public MigrationTests()
+        {
+            _sourceUrl = Start(_source);
+            _targetUrl = Start(_target);
+            DbxlClient source = new DbxlClient(_sourceUrl), target = new DbxlClient(_targetUrl);
+            foreach (string type in QdTypes)
+            {
+                SetType(source, type, null);
+                SetType(target, type, null);
+            }
+            SetType(source, "Orders", Template("template.xsn", new byte[] { 1, 2, 3 }));
+            Directory.CreateDirectory(F("admin"));
+            File.WriteAllText(F("admin/QdConfig.xml"), "<Config><Logic><DocType>Orders</DocType><CatalogMode>Form</CatalogMode></Logic></Config>");
+            Wrapper.CompressFilesInFolder(F("admin"), F("admin.cab"));
+            SetType(source, "OrdersAdmin", Template("admin.xsn", File.ReadAllBytes(F("admin.cab"))));
+            SetType(source, "Copies", null);
+            for (int i = 1; i <= 3; i++)
+                Submit(source, "Orders", "<?mso-infoPathSolution href=\"http://x/Orders/Template/template.xsn\"?><my:Order xmlns:my=\"urn:o\"><my:Number>" + i + "</my:Number></my:Order>", "key" + i);
+            Submit(source, "QdHierarchy", "<h:Tree xmlns:h=\"urn:h\"><h:HostDocType>Orders</h:HostDocType><h:Node>A</h:Node></h:Tree>", null);
+            Submit(source, "QdHierarchy", "<h:Tree xmlns:h=\"urn:h\"><h:HostDocType>Other</h:HostDocType><h:Node>B</h:Node></h:Tree>", null);
+            Submit(source, "QdTags", "<t:Tags xmlns:t=\"urn:t\"><t:HostFormName>Orders</t:HostFormName></t:Tags>", null);
+            Submit(source, "QdEmailFlow", "<f:Flow xmlns:f=\"urn:f\"><f:HostDocType>Orders</f:HostDocType></f:Flow>", null);
+        }
+
+        public void Dispose()
+        {
+            _source.Stop();
+            _target.Stop();
+            Directory.Delete(_folder, true);
+        }
+
+        string F(string name) { return Path.Combine(_folder, name); }
+
+        static string Start(DbxlServer.Server server)
+        {
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            server.Start(port);
+            return "http://127.0.0.1:" + port;
+        }
+
+        static byte[] Template(string name, byte[] data)
+        {
+            return Convert.FromBase64String(InfoPathAttachment.EncodeFileToBase64(name, data));
+        }
+
+        /// <summary>A type as the server holds it, its DataSource encrypted by the migration tool's own helper.</summary>
+        static void SetType(DbxlClient client, string name, byte[] template)
+        {
+            MethodInfo encrypt = typeof(Norrevik.MigrationTool.MigrationServices).GetNestedType("Helper", BindingFlags.NonPublic).GetMethod("EncryptToBase64");
+            DocumentTypeInfo type = new DocumentTypeInfo
+            {
+                Name = name, Template = template ?? new byte[0], PI = "", RefIdFormat = "", RefIdXpath = "",
+                DataSource = (string)encrypt.Invoke(null, new object[] { name == "Orders" ? "Data Source=db;Initial Catalog=Orders" : "" }),
+                Namespaces = new NamespaceInfo[0], Indexes = new DocumentIndexInfo[0], Nodes = new NodeMapInfo[0],
+                Permissions = new DocumentTypePermissionInfo[0], Properties = new DocumentTypePropertyInfo[0]
+            };
+            Assert.True(client.DbxlDocumentService.SetDocumentType(type, null, null).Success);
+        }
+
+        static void Submit(DbxlClient client, string type, string xml, string key)
+        {
+            int id;
+            string refId;
+            Assert.True((key == null ? client.DbxlDocumentService.SubmitDocument(type, xml, "n", "a", "d", out id, out refId)
+                : client.DbxlDocumentService.SubmitDocumentWithKey(xml, type, key, "2024-01-02T03:04:05", "n", "a", "d", out id, out refId)).Success);
+        }
+
+        static string Scenario(string name)
+        {
+            return Path.Combine(Path.GetDirectoryName(Assembly.Load("DocumentDeployer").Location), "Scenarios", name);
+        }
+
+        /// <summary>Runs a run of Migrate.xml (or another scenario) against url; returns the output, the results in results.</summary>
+        string Run(out XmlDocument results, string url, string run, params string[] variables)
+        {
+            string output, scenario = run == "ReshredDocuments" ? "ReshredDocuments.xml" : "Migrate.xml";
+            File.Delete(F("results.xml"));
+            int code = DeployerRunner.Run(out output, new[] { Scenario(scenario), run, F("results.xml"), "--DBXLUrl=" + url }.Concat(variables).ToArray());
+            results = null;
+            if (code == 0)
+            {
+                results = new XmlDocument();
+                results.Load(F("results.xml"));
+            }
+            return output;
+        }
+
+        XmlDocument Run(string url, string run, params string[] variables)
+        {
+            XmlDocument results;
+            string output = Run(out results, url, run, variables);
+            Assert.True(results != null, output);
+            return results;
+        }
+
+        static string Text(XmlDocument results, string xpath)
+        {
+            return string.Join(",", results.SelectNodes(xpath).Cast<XmlNode>().Select(n => n.InnerText));
+        }
+
+        /// <summary>Every document the server holds, as it serves them, in order of id.</summary>
+        static string[] Documents(string url)
+        {
+            var documents = new System.Collections.Generic.List<string>();
+            using (WebClient client = new WebClient())
+            {
+                for (int id = 1; ; id++)
+                {
+                    try { documents.Add(client.DownloadString(url + "/Documents/" + id + "/file.xml")); }
+                    catch (WebException) { return documents.ToArray(); }
+                }
+            }
+        }
+
+        static string[] Files(string folder)
+        {
+            return Directory.GetFiles(folder, "*", SearchOption.AllDirectories).Select(f => f.Substring(folder.Length + 1).Replace('\\', '/')).OrderBy(f => f).ToArray();
+        }
+
+        string Export(string root, params string[] variables)
+        {
+            Run(_sourceUrl, "ExportFullDoctype", new[] { "--documentsDocType=6", "--documentsDocTypeName=Orders", "--exportRoot=" + root }.Concat(variables).ToArray());
+            return root;
+        }
+
+        [Fact]
+        public void ListsDomainsAndDocumentTypes()
+        {
+            Assert.Equal("0,Default", Text(Run(_sourceUrl, "ListDomains"), "/Results/Run/ListDomains/ActionResult/Rows/row/*"));
+            string types = "1,QdHierarchy,2,QdCategory,3,QdTags,4,QdRatings,5,QdEmailFlow,6,Orders,7,OrdersAdmin,8,Copies";
+            Assert.Equal(types, Text(Run(_sourceUrl, "ListDomainDocTypes", "--domainId=0"), "/Results/Run/ListDomainDocTypes/ActionResult/Rows/row/*"));
+            Assert.Equal(types, Text(Run(_sourceUrl, "ListDocTypes"), "/Results/Run/ListDocTypes/ActionResult/Rows/row/*"));
+        }
+
+        [Fact]
+        public void ExportsATypeWithEachOptionOnAndOff()
+        {
+            string root = Export(F("export"));
+            Assert.Equal(new[] { "Orders/AdminQForm/mapping.xml", "Orders/Documents/1.xml", "Orders/Documents/2.xml", "Orders/Documents/3.xml",
+                "Orders/Documents/keyRecord.xmgt", "Orders/mapping.xml", "QdFlow/7.xml", "QdHierarchy/4.xml", "QdHierarchy/5.xml", "QdTag/6.xml" }, Files(root));
+            XmlDocument mapping = new XmlDocument();
+            mapping.Load(Path.Combine(root, "Orders/mapping.xml"));
+            XmlNamespaceManager ns = new XmlNamespaceManager(mapping.NameTable);
+            ns.AddNamespace("s0", "http://norrevik.com/webservices/");
+            Assert.Equal("Orders", mapping.SelectSingleNode("/s0:SetDocumentType/s0:docType/s0:Name", ns).InnerText);
+            Assert.Equal("Data Source=db;Initial Catalog=Orders", mapping.SelectSingleNode("/s0:SetDocumentType/s0:docType/s0:DataSource", ns).InnerText);
+            Assert.Contains("docid=\"-1\" doctype=\"Orders\"", File.ReadAllText(Path.Combine(root, "Orders/Documents/2.xml")));
+            Assert.Equal(3, Regex.Matches(File.ReadAllText(Path.Combine(root, "Orders/Documents/keyRecord.xmgt")), "key=\"key\\d\" clientDateTime=\"2024-01-02T03:04:05\"").Count);
+
+            string[] options = { "optionMapping", "optionDocuments", "optionTaxonomy", "optionFlow" };
+            string[][] expected =
+            {
+                new[] { "Orders/mapping.xml" },
+                new[] { "Orders/Documents/1.xml", "Orders/Documents/2.xml", "Orders/Documents/3.xml", "Orders/Documents/keyRecord.xmgt" },
+                new[] { "Orders/AdminQForm/mapping.xml", "QdHierarchy/4.xml", "QdHierarchy/5.xml", "QdTag/6.xml" },
+                new[] { "QdFlow/7.xml" }
+            };
+            for (int i = 0; i < options.Length; i++)
+            {
+                string only = F(options[i]);
+                Directory.CreateDirectory(only);
+                Export(only, options.Select(o => "--" + o + "=" + (o == options[i] ? "true" : "false")).ToArray());
+                Assert.Equal(expected[i], Files(only));
+            }
+        }
+
+        [Fact]
+        public void ImportsTheExportIntoAFreshServerAsANewType()
+        {
+            string root = Export(F("export"));
+            XmlDocument results = Run(_targetUrl, "ImportFullDoctype", "--documentsDocType=Orders", "--importRoot=" + root, "--docTypeNameOverride=Invoices");
+            Assert.Equal("Invoices", Text(results, "/Results/Run/ImportFullDoctype/Input/@newDocType"));
+            Assert.Equal("1,2,3", string.Join(",", results.SelectNodes("//ImportFullDoctype/ActionResult[@Tag='Documents']//DocIdMapping/@OldDocID").Cast<XmlNode>().Select(n => n.Value).OrderBy(v => v)));
+
+            string[] documents = Documents(_targetUrl);
+            Assert.Equal(6, documents.Length); // the three documents, and the taxonomy and flow of Orders, not of Other
+            Assert.Equal(3, documents.Count(d => d.Contains("doctype=\"Invoices\"") && d.Contains("<my:Number>")));
+            Assert.Contains(documents, d => d.Contains("docid=\"4\" doctype=\"QdHierarchy\"") && d.Contains("<h:HostDocType>Invoices<"));
+            Assert.Contains(documents, d => d.Contains("doctype=\"QdTags\"") && d.Contains("<t:HostFormName>Invoices<"));
+            Assert.Contains(documents, d => d.Contains("doctype=\"QdEmailFlow\"") && d.Contains("<f:HostDocType>Invoices<"));
+
+            // The admin qForm, installed as InvoicesAdmin, now catalogs Invoices.
+            DocumentTypeInfo admin;
+            Assert.True(new DbxlClient(_targetUrl).DbxlDocumentService.GetDocumentType("InvoicesAdmin", out admin).Success);
+            File.WriteAllBytes(F("installed.cab"), InfoPathAttachment.DecodeAttachment(Convert.ToBase64String(admin.Template)).FileData);
+            Wrapper.ExtractFile(F("installed.cab"), F("installed"));
+            XmlDocument config = new XmlDocument();
+            config.Load(F("installed/QdConfig.xml"));
+            Assert.Equal("Invoices", config.SelectSingleNode("/Config/Logic/DocType").InnerText);
+            Assert.Equal("Catalog", config.SelectSingleNode("/Config/Logic/CatalogMode").InnerText);
+        }
+
+        /// <summary>The numbers of the documents of the type Copies on the source.</summary>
+        string Copies()
+        {
+            return string.Join(",", Documents(_sourceUrl).Where(d => d.Contains("doctype=\"Copies\""))
+                .Select(d => Regex.Match(d, "<my:Number>(.*?)<").Groups[1].Value).OrderBy(n => n));
+        }
+
+        [Fact]
+        public void TransformsDocumentsAndMovesADomain()
+        {
+            XmlDocument results = Run(_sourceUrl, "TransformDocuments", "--sourceDocType=6", "--destDocType=8", "--domainId=0");
+            Assert.Contains("OldDocID=\"6\" NewDocID=\"8\"", results.OuterXml); // the old and new type ids, for the custom remap
+            File.WriteAllText(F("custom.xsl"), "<xsl:stylesheet version='1.0' xmlns:xsl='http://www.w3.org/1999/XSL/Transform' xmlns:my='urn:o'>"
+                + "<xsl:template match='@*|node()'><xsl:copy><xsl:apply-templates select='@*|node()'/></xsl:copy></xsl:template>"
+                + "<xsl:template match='my:Number'><my:Number>N<xsl:value-of select='.'/></my:Number></xsl:template></xsl:stylesheet>");
+            Assert.Equal("1,2,3", Copies());
+            Run(_sourceUrl, "TransformDocuments", "--sourceDocType=6", "--destDocType=8", "--transformFilePath=" + F("custom.xsl"));
+            Assert.Equal("N1,N2,N3", Copies()); // the same keys: the copies are replaced
+
+            Run(_sourceUrl, "ExportDomain", "--domainId=0", "--domainName=Default", "--exportRoot=" + F("domains"));
+            Assert.True(File.Exists(F("domains/Default/Orders/AdminQForm/mapping.xml")));
+            Assert.False(Directory.Exists(F("domains/Default/OrdersAdmin"))); // it goes with Orders
+            results = Run(_targetUrl, "ImportDomain", "--domainId=0", "--importRoot=" + F("domains/Default"), "--initialCatalog=FBDB_Default");
+            Assert.Equal("Copies,Orders", string.Join(",", results.SelectNodes("//ImportFullDoctype/Input/@documentsDocType").Cast<XmlNode>().Select(n => n.Value).OrderBy(v => v)));
+            Assert.Contains("<Name>OrdersAdmin</Name>", Run(_targetUrl, "ListDocTypes").OuterXml);
+            string[] documents = Documents(_targetUrl);
+            Assert.Equal(6, documents.Count(d => d.Contains("<my:Number>")));
+            Assert.Contains(documents, d => d.Contains("<h:HostDocType>Orders<"));
+        }
+
+        [Fact]
+        public void ReshredsTheDocumentsOfAType()
+        {
+            XmlDocument results = Run(_sourceUrl, "ReshredDocuments", "--docType=6");
+            Assert.Equal("1,2,3", Text(results, "/Results/Run/ReshredDocuments/ActionResult/DbxlResult/ReshreddedDocuments/Document"));
+        }
+
+        [Fact]
+        public void HarmlessMistakesAreCaught()
+        {
+            // An import folder without mapping.xml (nor documents) imports nothing.
+            Directory.CreateDirectory(F("empty/Orders"));
+            Run(_targetUrl, "ImportFullDoctype", "--documentsDocType=Orders", "--importRoot=" + F("empty"));
+            Assert.DoesNotContain("Orders", Run(_targetUrl, "ListDocTypes").OuterXml);
+            Assert.Empty(Documents(_targetUrl));
+
+            // An unknown type name: the server's error, as the migration tool reads it.
+            XmlDocument results;
+            string output = Run(out results, _sourceUrl, "ExportFullDoctype", "--documentsDocType=99", "--documentsDocTypeName=NoSuchType", "--exportRoot=" + F("none"));
+            Assert.Null(results);
+            Assert.Contains("DocumentTypeNotFound: Document type 'NoSuchType' does not exist.", output);
+
+            // A document of another type among the taxonomy documents: the taxonomy tools' own error.
+            string root = Export(F("export"));
+            File.WriteAllText(Path.Combine(root, "QdHierarchy/4.xml"), File.ReadAllText(Path.Combine(root, "QdHierarchy/4.xml")).Replace("doctype=\"QdHierarchy\"", "doctype=\"Orders\""));
+            output = Run(out results, _targetUrl, "ImportFullDoctype", "--documentsDocType=Orders", "--importRoot=" + root);
+            Assert.Null(results);
+            Assert.Contains("Error: invalid taxonomy doctype Orders", output);
+        }
+    }
+}
