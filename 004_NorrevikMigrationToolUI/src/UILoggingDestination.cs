@@ -65,6 +65,10 @@ namespace Norrevik.MigrationTool.UI
 
     private int GetLength()
     {
+        if (_loggingBox.InvokeRequired)
+        {
+            return (int)_loggingBox.Invoke(new LogLineGetLength(GetLength));
+        }
         return _loggingBox.Text.Length;
     }
   }
