@@ -1,8 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Security;
 using System.Xml;
 using Xunit;
@@ -18,12 +16,7 @@ namespace Norrevik.Tests
 
         public DbxlServerJobsTests()
         {
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            _server.Start(port);
-            _url = "--DBXLUrl=http://127.0.0.1:" + port;
+            _url = "--DBXLUrl=" + DeployerRunner.StartServer(_server);
             File.WriteAllText(F("form.xsn"), "template bytes");
             File.WriteAllText(F("doc.xml"), "<my:order xmlns:my='urn:o'><my:id>0</my:id><my:item>none</my:item></my:order>");
         }

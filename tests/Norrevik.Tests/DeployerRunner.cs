@@ -31,6 +31,24 @@ namespace Norrevik.Tests
             }
         }
 
+        /// <summary>A loopback port that nothing listens on now.</summary>
+        public static int FreePort()
+        {
+            System.Net.Sockets.TcpListener probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((System.Net.IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            return port;
+        }
+
+        /// <summary>Starts the replacement server on a free loopback port and returns its URL.</summary>
+        public static string StartServer(DbxlServer.Server server)
+        {
+            int port = FreePort();
+            server.Start(port);
+            return "http://127.0.0.1:" + port;
+        }
+
         /// <summary>A new empty folder under the temp path.</summary>
         public static string TempFolder()
         {

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Xml;
@@ -29,8 +28,8 @@ namespace Norrevik.Tests
 
         public MigrationTests()
         {
-            _sourceUrl = Start(_source);
-            _targetUrl = Start(_target);
+            _sourceUrl = DeployerRunner.StartServer(_source);
+            _targetUrl = DeployerRunner.StartServer(_target);
             DbxlClient source = new DbxlClient(_sourceUrl), target = new DbxlClient(_targetUrl);
             foreach (string type in QdTypes)
             {
@@ -59,16 +58,6 @@ namespace Norrevik.Tests
         }
 
         string F(string name) { return Path.Combine(_folder, name); }
-
-        static string Start(DbxlServer.Server server)
-        {
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            server.Start(port);
-            return "http://127.0.0.1:" + port;
-        }
 
         static byte[] Template(string name, byte[] data)
         {

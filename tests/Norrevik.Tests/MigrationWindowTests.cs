@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -67,7 +65,7 @@ namespace Norrevik.Tests
 		{
 			Window(form =>
 			{
-				LoadScenario(form, "http://127.0.0.1:" + ClosedPort());
+				LoadScenario(form, "http://127.0.0.1:" + DeployerRunner.FreePort());
 
 				Assert.Equal(new[] { "Failure" }, Run(form, "Domains"));
 				Assert.Contains("An exception has occurred", Get<TextBox>(form, "textBoxLog").Text);
@@ -78,11 +76,10 @@ namespace Norrevik.Tests
 		public void ConnectListsDomainsAndTypesAndReshredsTheChosenType()
 		{
 			var server = new DbxlServer.Server();
-			int port = ClosedPort();
-			server.Start(port);
+			string url = DeployerRunner.StartServer(server);
 			try
 			{
-				string url = "http://127.0.0.1:" + port, folder = DeployerRunner.TempFolder(), output;
+				string folder = DeployerRunner.TempFolder(), output;
 				File.WriteAllText(Path.Combine(folder, "form.xsn"), "template");
 				File.WriteAllText(Path.Combine(folder, "doc.xml"), "<order/>");
 				string seed = DeployerRunner.WriteScenario(folder, "<ActionDefinitions><ActionDefinition name='Seed'><Methods>"
@@ -188,15 +185,6 @@ namespace Norrevik.Tests
 			}
 			Assert.False(worker.IsBusy);
 			return shown;
-		}
-
-		static int ClosedPort()
-		{
-			var listener = new TcpListener(IPAddress.Loopback, 0);
-			listener.Start();
-			int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-			listener.Stop();
-			return port;
 		}
 
 		static T Get<T>(MainForm form, string field)

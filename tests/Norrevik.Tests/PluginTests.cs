@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Net.Sockets;
 using System.Text.RegularExpressions;
 using System.Xml;
 using Norrevik.DocDeployer.ImageUpload;
@@ -20,12 +19,7 @@ namespace Norrevik.Tests
 
         public PluginTests()
         {
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            _server.Start(port);
-            _url = "http://127.0.0.1:" + port;
+            _url = DeployerRunner.StartServer(_server);
         }
 
         public void Dispose()

@@ -116,11 +116,7 @@ namespace Norrevik.Tests
         public void ServerModeSubmitsNewRowsAndFindsThemByKeyOnTheNextRun()
         {
             var server = new DbxlServer.Server();
-            var probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
-            probe.Start();
-            string url = "http://127.0.0.1:" + ((System.Net.IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            server.Start(int.Parse(url.Substring(url.LastIndexOf(':') + 1)));
+            string url = DeployerRunner.StartServer(server);
             try
             {
                 var documents = new Norrevik.Dbxl.Client.DbxlClient(url).DbxlDocumentService;
