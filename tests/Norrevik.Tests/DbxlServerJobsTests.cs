@@ -155,6 +155,35 @@ namespace Norrevik.Tests
             Assert.Equal("0", exported.SelectSingleNode("/DbxlResult").InnerText);
         }
 
+        /// <summary>A form template as gcab packs it: a cabinet of the given files from folder xsn.</summary>
+        string Cabinet(string name, params string[] files)
+        {
+            var gcab = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("gcab", "-c " + F(name) + " " + string.Join(" ", files))
+                { WorkingDirectory = F("xsn"), UseShellExecute = false });
+            gcab.WaitForExit();
+            return F(name);
+        }
+
+        [Fact]
+        public void GeneratesADocumentFromTheTemplateOfItsType()
+        {
+            Directory.CreateDirectory(F("xsn"));
+            File.WriteAllText(F("xsn/template.xml"), "<my:f xmlns:my='urn:f'><my:a/><my:b/></my:f>");
+            File.WriteAllText(F("xsn/manifest.xsf"), "<manifest/>");
+            string job = M("SetDocumentType", "", "Form", Cabinet("form.xsn", "manifest.xsf", "template.xml"))
+                + M("AddDocument", "add", "Form", Plugin("GenerateDocument", "Form", "/my:f/my:a", "one", "/my:f/my:b", "two"), "gen", "me", "d")
+                + M("DownloadDocument", "", "string(//ActionResult[@Tag='add']/DbxlResult)", F("out"));
+            Run(job);
+            XmlDocument downloaded = new XmlDocument();
+            downloaded.Load(F("out/1.xml"));
+            Assert.Equal("onetwo", downloaded.DocumentElement.InnerText);
+
+            string output;
+            Assert.Null(Run(Action("Job", M("SetDocumentType", "", "Bare", Cabinet("bare.xsn", "manifest.xsf")) + M("GenerateDocument", "", "Bare")),
+                "<Run name='R'><Action name='Job'/></Run>", out output));
+            Assert.Contains("template.xml", output);
+        }
+
         [Fact]
         public void HarmlessMistakesEndInTheCodesOwnMessages()
         {
