@@ -7,6 +7,7 @@ using System.Linq;
 using System.Xml;
 using System.Xml.XPath;
 using Norrevik.Dbxl.Client;
+using Norrevik.Util;
 
 namespace DbxlServer
 {
@@ -206,8 +207,7 @@ namespace DbxlServer
         {
             DocType type = FindType(typeName);
             XmlDocument document = Parse(xml);
-            XmlProcessingInstruction pi = document.ChildNodes.OfType<XmlProcessingInstruction>()
-                .FirstOrDefault(p => p.Name == "NorrevikDBXL");
+            XmlProcessingInstruction pi = Utilities.GetDbxlPIFromDocument(document);
             int docId = 0;
             if (pi != null)
                 int.TryParse(Parse("<pi " + pi.Value + "/>").DocumentElement.GetAttribute("docid"), out docId);
@@ -224,15 +224,7 @@ namespace DbxlServer
             doc.Author = author;
             doc.Description = description;
 
-            if (pi == null)
-                pi = (XmlProcessingInstruction)document.InsertBefore(document.CreateProcessingInstruction("NorrevikDBXL", ""), document.DocumentElement);
-            XmlElement values = document.CreateElement("pi");
-            values.SetAttribute("docid", doc.Id.ToString());
-            values.SetAttribute("doctype", type.Info.Name);
-            values.SetAttribute("name", name ?? "");
-            values.SetAttribute("author", author ?? "");
-            values.SetAttribute("description", description ?? "");
-            pi.Value = values.OuterXml.Substring(4, values.OuterXml.Length - 6).Trim();
+            Utilities.SetDocumentIDToDbxlPI(document, doc.Id, type.Info.Name, name, author, description);
             if (document.FirstChild is XmlDeclaration)
                 document.RemoveChild(document.FirstChild); // stored as text, so its encoding no longer applies
             doc.Xml = document.OuterXml;
