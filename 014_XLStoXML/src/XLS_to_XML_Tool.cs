@@ -572,9 +572,7 @@ namespace XLS_to_XML
             // create full path and file name
             string fileNamePath = Path.Combine(mappingDef.GeneralSettings.OutputDirectoryPath, fileName);
 
-            // Only files missing from the listing are generated here, even when overwrite was
-            // given.
-            if (!existingFilesList.Contains(fileNamePath))
+            if (CanOverWrite || !existingFilesList.Contains(fileNamePath))
             {
                 CreateXMLFile(dataRow, xmlDoc, 
                     mappingDef, nsmgr, tables, existingFilesList);

@@ -103,8 +103,10 @@ namespace Norrevik.Tests
             Assert.Equal(new[] { "2_Bob.xml", "3_Carl.xml" }, Outputs());
             Assert.Contains("Error Rows encountered in XLS File\t\t: 1", output);
 
+            File.WriteAllText(Path.Combine(m_dir, "out", "2_Bob.xml"), "<stale/>");
             output = Run("overwrite");
             Assert.Equal(new[] { "1_Alice.xml", "2_Bob.xml", "3_Carl.xml" }, Outputs());
+            Assert.Contains("<my:Customer>Bob</my:Customer>", Output("2_Bob.xml").OuterXml);
             Assert.Contains("created In LocalDirectory\t\t: 1", output);
             string alice = Output("1_Alice.xml").OuterXml;
             Assert.Contains("<my:Id>1</my:Id><my:Customer>Alice</my:Customer><my:Date xsi:nil=\"false\">2024-03-05</my:Date>", alice);
