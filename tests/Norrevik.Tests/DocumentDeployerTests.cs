@@ -44,7 +44,7 @@ namespace Norrevik.Tests
         {
             folder = DeployerRunner.TempFolder();
             File.WriteAllText(Path.Combine(folder, "tpl.xml"), "<my:form xmlns:my='urn:my'><my:a/></my:form>");
-            File.WriteAllText(Path.Combine(folder, "Echo.cs"), "using System.Xml; public class Echo { public XmlNode Upper(Norrevik.DocumentDeployer.Core.IDeployerObjectModel m, string t) { XmlDocument d = new XmlDocument(); d.LoadXml(\"<Upper/>\"); d.DocumentElement.InnerText = t.ToUpper(); return d.DocumentElement; } }");
+            File.WriteAllText(Path.Combine(folder, "Echo.cs"), "using System.Xml; public class Echo { double f; public Echo(double f) { this.f = f; } public XmlNode Upper(Norrevik.DocumentDeployer.Core.IDeployerObjectModel m, string t) { XmlDocument d = new XmlDocument(); d.LoadXml(\"<Upper/>\"); d.DocumentElement.InnerText = t.ToUpper() + f; return d.DocumentElement; } }");
             File.WriteAllText(Path.Combine(folder, "imported.xml"), @"<ScenarioDefinition><ActionDefinitions><ActionDefinition name='Say'><Variables><Variable name='line' /></Variables>
               <Methods><Method class='Core' name='Trace'><XPathParameter>$line</XPathParameter></Method></Methods></ActionDefinition></ActionDefinitions></ScenarioDefinition>");
             return DeployerRunner.WriteScenario(folder, @"
@@ -54,7 +54,7 @@ namespace Norrevik.Tests
     <GlobalVariable name='tpl' value='" + folder + @"/tpl.xml' />
     <GlobalVariable name='runs' value='count(/Results/Run)' useXpath='true' />
   </GlobalVariables>
-  <Classes><dd:Class Alias='Echo' Name='Echo' Source='" + folder + @"/Echo.cs' Assembly='' /></Classes>" + Actions + "<Runs>" + runs + "</Runs>");
+  <Classes><dd:Class Alias='Echo' Name='Echo' Source='" + folder + @"/Echo.cs' Assembly=''><dd:ConstructorArgument Type='double' Value='0.1' /></dd:Class></Classes>" + Actions + "<Runs>" + runs + "</Runs>");
         }
 
         [Fact]
@@ -92,7 +92,7 @@ namespace Norrevik.Tests
             string xml = lines[1];
             Assert.Contains("<my:a>two</my:a>", xml);
             Assert.Contains("<Escaped>a&amp;amp;b</Escaped>", xml);
-            Assert.Contains("<Upper>ONE</Upper>", xml);
+            Assert.Contains("<Upper>ONE0.1</Upper>", xml);
             Assert.Contains("<MethodConditionFalse>", xml);
             Assert.Contains("checked=two", output);
             Assert.Contains("Action Fail failed but execution continued", output);

@@ -202,9 +202,7 @@ namespace Norrevik.DocumentDeployer.Core
                             parameters[i++] = int.Parse(argument.Value);
                             break;
                         case "double":
-                            // The "double" type is parsed as a float, so the boxed value is a
-                            // Single and only matches a constructor parameter of that type.
-                            parameters[i++] = float.Parse(argument.Value);
+                            parameters[i++] = double.Parse(argument.Value);
                             break;
                         case "special":
                             parameters[i++] = ResolveSpecialValue(argument.Value);
