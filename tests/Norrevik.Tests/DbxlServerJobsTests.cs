@@ -188,9 +188,9 @@ namespace Norrevik.Tests
         public void HarmlessMistakesEndInTheCodesOwnMessages()
         {
             string actions = Action("RmDoc", M("RemoveDocument", "", "99")) + Action("NoFile", M("SetDocumentType", "", "T", F("missing.xsn")))
-                + Action("TwoNodes", M("SaveResourceXmlFromXPath", "", "T", "r.xml", "/Results/Run/*"));
+                + Action("TwoNodes", M("SaveResourceXmlFromXPath", "", "T", "r.xml", "/Results/Run/*")) + Action("NoType", M("ListResources", "", "Nope"));
             string runs = "<Run name='A'><Action name='RmDoc'/></Run><Run name='B'><Action name='NoFile'/></Run>"
-                + "<Run name='C'><Action name='RmDoc' ignoreFailure='true'/><Action name='TwoNodes'/></Run>";
+                + "<Run name='C'><Action name='RmDoc' ignoreFailure='true'/><Action name='TwoNodes'/></Run><Run name='D'><Action name='NoType'/></Run>";
             string output;
             Assert.Null(Run(actions, runs, out output, "A"));
             Assert.Contains("A DeployerCoreException has occurred: Failed to remove the document.", output);
@@ -199,6 +199,9 @@ namespace Norrevik.Tests
             Assert.Contains("Could not locate the template at path " + F("missing.xsn") + ".", output);
             Assert.Null(Run(actions, runs, out output, "C"));
             Assert.Contains("SaveResourceXmlFromXPath received an xpath that does not evaluate to one node: /Results/Run/*.", output);
+            Assert.Null(Run(actions, runs, out output, "D"));
+            Assert.Contains("A DeployerCoreException has occurred: Failed to list resources.", output);
+            Assert.Contains("DocumentTypeNotFound : Document type 'Nope' does not exist.", output);
         }
     }
 }

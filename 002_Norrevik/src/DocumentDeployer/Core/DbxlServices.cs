@@ -647,9 +647,7 @@ namespace Norrevik.DocumentDeployer.Core
         #region SetDocumentType(docTypeName, fileName, templateBytes)
         internal void SetDocumentType(string docTypeName, string fileName, byte[] templateBytes)
         {
-            // The error message passed to InvokeWebServiceMethod here is not the one that
-            // ThrowIfStatusError uses inside the delegate.
-            InvokeWebServiceMethod(DocumentService, WebServiceType.Document, "Failed to get the document.",
+            InvokeWebServiceMethod(DocumentService, WebServiceType.Document, "Failed to submit the document type.",
                 () =>
                     {
                         // Wraps the raw template bytes in the encoded attachment form and stores
@@ -771,7 +769,7 @@ namespace Norrevik.DocumentDeployer.Core
         internal EditResults[] BulkEditDocuments(EditDocuments[] documentEdits)
         {
             return (EditResults[])InvokeWebServiceMethod(AdminService, 
-                WebServiceType.Admin, "Failed to reshred the document.",
+                WebServiceType.Admin, "Failed to bulk edit the documents.",
                 () =>
                     {
                         EditResults[] results;
@@ -789,17 +787,14 @@ namespace Norrevik.DocumentDeployer.Core
                 WebServiceType.Resource, "Failed to list resources.",
                 () =>
                     {
-                        // This runs before the status is checked, so a failed call that leaves
-                        // resources null throws a NullReferenceException before ThrowIfStatusError
-                        // can report the server errors.
                         ResourceInfo[] resources = null;
                         StatusInfo status = ResourceService.ListResources(docTypeName, out resources);
+                        ThrowIfStatusError(status, "Failed to list resources.");
                         List<string> resourceNames = new List<string>();
                         foreach (ResourceInfo resource in resources)
                         {
                             resourceNames.Add(resource.Name);
                         }
-                        ThrowIfStatusError(status, "Failed to list resources.");
                         return resourceNames.ToArray();
                     });
         }
@@ -851,7 +846,7 @@ namespace Norrevik.DocumentDeployer.Core
         #region SaveResourceXml(docTypeName, resourceName, resourceXml)
         internal void SaveResourceXml(string docTypeName, string resourceName, XmlNode resourceXml)
         {
-            InvokeWebServiceMethod(ResourceService, WebServiceType.Resource, "Failed to delete a resource.",
+            InvokeWebServiceMethod(ResourceService, WebServiceType.Resource, "Failed to set resource xml.",
                 () =>
                 {
                     ThrowIfStatusError(ResourceService.SaveResourceXml(docTypeName, resourceName, resourceXml),
