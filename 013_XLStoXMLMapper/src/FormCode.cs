@@ -456,9 +456,7 @@ namespace XLS_to_XML_Mapper
                 // resets its tree state rather than reusing a stale one.
                 SetNodeValue(domFormLogic, "/FormLogic/TaskPane/PollingFlags/UninitializeTreeState", "true");
 
-                // FirstChild is passed, not DocumentElement. A sample file that begins with an XML
-                // declaration or a comment therefore describes that node instead of the root.
-                string xsnSchemaDescription = DescribeXsnSchema(docSampleData.FirstChild.OuterXml, docSchema);
+                string xsnSchemaDescription = DescribeXsnSchema(docSampleData.DocumentElement.OuterXml, docSchema);
 
                 SetNodeValue(domFormLogic, "/FormLogic/TaskPane/XsnSchemaDescription", xsnSchemaDescription);
 
@@ -583,9 +581,7 @@ namespace XLS_to_XML_Mapper
 
                 // contents
                 XmlNode nContents = docContainer.CreateElement("contents");
-                // DescribeChildren receives FirstChild again rather than the parsed root element,
-                // so it is fed the same node chosen in UpdateXsnSchemaDescription.
-                nContents.InnerXml = DescribeChildren(docContainer, docSampleData.FirstChild, docSchema);
+                nContents.InnerXml = DescribeChildren(docContainer, docSampleData.DocumentElement, docSchema);
                 nEntity.AppendChild(nContents);
 
                 nRoot.AppendChild(nEntity);

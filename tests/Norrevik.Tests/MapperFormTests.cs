@@ -124,7 +124,7 @@ namespace Norrevik.Tests
                 "<xsd:element name=\"Title\" type=\"xsd:string\"/><xsd:element name=\"Items\">" + Group.Replace("{1}", "<xsd:element ref=\"my:Item\" maxOccurs=\"unbounded\"/>") +
                 "</xsd:element><xsd:element name=\"Item\">" + Group.Replace("{1}", "<xsd:element ref=\"my:Name\"/><xsd:element ref=\"my:Qty\"/>") +
                 "</xsd:element><xsd:element name=\"Name\" type=\"xsd:string\"/><xsd:element name=\"Qty\" type=\"xsd:integer\" nillable=\"true\"/></xsd:schema>");
-            File.WriteAllText(Path.Combine(xsn, "sampledata.xml"), "<my:Order xmlns:my=\"urn:orders\" my:status=\"new\"><my:Title>T</my:Title><my:Items>" +
+            File.WriteAllText(Path.Combine(xsn, "sampledata.xml"), "<?xml version=\"1.0\" encoding=\"UTF-8\"?><my:Order xmlns:my=\"urn:orders\" my:status=\"new\"><my:Title>T</my:Title><my:Items>" +
                 "<my:Item><my:Name>Pen</my:Name><my:Qty>2</my:Qty></my:Item><my:Item><my:Name>Ink</my:Name><my:Qty>1</my:Qty></my:Item></my:Items></my:Order>");
             Wrapper.CompressFilesInFolder(xsn, Path.Combine(m_dir, "Orders.xsn"));
             string value = InfoPathAttachment.EncodeFileToBase64("Orders.xsn", File.ReadAllBytes(Path.Combine(m_dir, "Orders.xsn")));
