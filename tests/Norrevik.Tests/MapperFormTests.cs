@@ -1,46 +1,29 @@
 using System;
-using System.AddIn.Contract.Collections;
-using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Reflection;
-using System.Windows.Forms;
 using System.Xml;
-using System.Xml.XPath;
-using Microsoft.Office.InfoPath;
 using Norrevik.CabLibWrapper;
-using Norrevik.InfoPath.Utility;
-using XLS_to_XML_Mapper;
+using Norrevik.Examples;
+using static Norrevik.Examples.MappingFormHost;
 using Xunit;
 
 namespace Norrevik.Tests
 {
     /// <summary>
-    /// The XLS-to-XML mapping form code (013) in the InfoPath stand-in. The test is its host: it loads the form's
-    /// data sources, creates the code, starts it and raises its events; a timer in each of the code's modal loops
-    /// plays the user (notes and closes message boxes, answers the save dialog).
+    /// The XLS-to-XML mapping form code (013) in the InfoPath stand-in, hosted by the example MappingFormHost,
+    /// which plays the user at the code's modal windows (prints message boxes, answers the save dialog).
     /// </summary>
     public class MapperFormTests : IDisposable
     {
-        private const string Template = "/ns1:MappingDefinition/ns1:FormTemplate";
-        private const string Mapping = "/ns1:MappingDefinition/ns1:Mapping";
-        private const string Field = Mapping + "/ns1:Fields/ns1:Field";
         private readonly string m_dir = Path.Combine(Path.GetTempPath(), "mapper-" + Guid.NewGuid().ToString("N"));
-        private readonly XmlForm m_form;
-        private readonly EventManager m_events = new EventManager();
-        private readonly List<string> m_shown = new List<string>();
+        private readonly StringWriter m_shown = new StringWriter();
+        private readonly MappingFormHost m_host;
 
         public MapperFormTests()
         {
             Directory.CreateDirectory(m_dir);
-            m_form = new XmlForm(Load("SampleData.xml"));
-            m_form.DataSources.Add("FormLogic", Load("FormLogic.xml"));
-            m_form.DataSources.Add("Localization", Load("Localization.xml"));
-            var code = new FormCode(new RemoteArgumentArray { { "XmlForm", m_form },
-                { "Application", new Microsoft.Office.InfoPath.Application(m_form) }, { "EventManager", m_events } });
-            code.InternalStartup();
-            m_events.FormEvents.RaiseLoading();
+            m_host = new MappingFormHost(m_shown);
         }
 
         public void Dispose()
@@ -49,63 +32,11 @@ namespace Norrevik.Tests
             File.Delete(Path.Combine(Path.GetTempPath(), "Orders.xsn")); // where the code saves the attachment
         }
 
-        private static XmlDocument Load(string name)
-        {
-            var doc = new XmlDocument();
-            doc.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "XLS_to_XML_Mapper", name));
-            return doc;
-        }
-
-        private XPathNavigator Main(string xpath)
-        {
-            return m_form.MainDataSource.CreateNavigator().SelectSingleNode(xpath, m_form.NamespaceManager);
-        }
-
-        private string Logic(string name)
-        {
-            return m_form.DataSources["FormLogic"].CreateNavigator().SelectSingleNode("/FormLogic/TaskPane/" + name).Value;
-        }
-
-        /// <summary>Does act while a timer answers the windows the code opens.</summary>
-        private void AsUser(Action act)
-        {
-            using (var timer = new Timer { Interval = 100 })
-            {
-                timer.Tick += (s, e) =>
-                {
-                    foreach (Form f in System.Windows.Forms.Application.OpenForms.Cast<Form>().ToArray())
-                    {
-                        FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                        if (text != null)
-                        {
-                            m_shown.Add(f.Text + ": " + text.GetValue(f));
-                            f.Close();
-                        }
-                        else if (f.Text == "Save Excel To XML Mapping")
-                        {
-                            f.Controls.Cast<Control>().Single(c => c.Text == "mapping.xml").Text = Path.Combine(m_dir, "Mapping.xml");
-                            ((Button)f.Controls.Cast<Control>().Single(c => c.Text == "Save")).PerformClick();
-                        }
-                    }
-                };
-                timer.Start();
-                act();
-            }
-        }
-
-        private void Click(string button, string source)
-        {
-            AsUser(() => ((ButtonEvent)m_events.ControlEvents[button]).RaiseClicked(new ClickedEventArgs(button, Main(source))));
-        }
-
         /// <summary>The task pane's pick: a record "name||||parent path||data type" in TreeStateNode.</summary>
         private void Pick(string name, string parent, string type = "")
         {
-            XPathNavigator node = m_form.DataSources["FormLogic"].CreateNavigator().SelectSingleNode("/FormLogic/TaskPane/TreeStateNode");
-            string record = name + "||||" + parent + "||" + type;
-            node.SetValue(record);
-            AsUser(() => m_events.XmlEvents["/FormLogic/TaskPane/TreeStateNode", "FormLogic"].RaiseChanged(new XmlEventArgs(node, XmlOperation.ValueChange, record)));
-            Assert.Equal("", Logic("TreeStateNode"));
+            m_host.Pick(name + "||||" + parent + "||" + type);
+            Assert.Equal("", m_host.Logic("TreeStateNode"));
         }
 
         /// <summary>Attaches a form template made here (manifest, schema, sample data) as the user's attachment control would.</summary>
@@ -127,64 +58,62 @@ namespace Norrevik.Tests
             File.WriteAllText(Path.Combine(xsn, "sampledata.xml"), "<?xml version=\"1.0\" encoding=\"UTF-8\"?><my:Order xmlns:my=\"urn:orders\" my:status=\"new\"><my:Title>T</my:Title><my:Items>" +
                 "<my:Item><my:Name>Pen</my:Name><my:Qty>2</my:Qty></my:Item><my:Item><my:Name>Ink</my:Name><my:Qty>1</my:Qty></my:Item></my:Items></my:Order>");
             Wrapper.CompressFilesInFolder(xsn, Path.Combine(m_dir, "Orders.xsn"));
-            string value = InfoPathAttachment.EncodeFileToBase64("Orders.xsn", File.ReadAllBytes(Path.Combine(m_dir, "Orders.xsn")));
-            Main(Template).SetValue(value);
-            AsUser(() => m_events.XmlEvents[Template].RaiseChanged(new XmlEventArgs(Main(Template), XmlOperation.ValueChange, value)));
+            m_host.Attach(Path.Combine(m_dir, "Orders.xsn"));
         }
 
         [Fact]
         public void AttachingTemplateDescribesItsTree()
         {
             Attach();
-            Assert.Empty(m_shown);
+            Assert.Equal("", m_shown.ToString());
             var tree = new XmlDocument();
-            tree.LoadXml(Logic("XsnSchemaDescription"));
+            tree.LoadXml(m_host.Logic("XsnSchemaDescription"));
             Assert.Equal("my:Order my:status my:Title my:Items my:Item my:Name my:Qty",
                 string.Join(" ", tree.SelectNodes("//description").Cast<XmlNode>().Select(n => n.InnerText)));
             Assert.Equal("/my:Order", tree.SelectSingleNode("/tree/entity/@id").Value);
             XmlNode qty = tree.SelectSingleNode("//entity[description='my:Qty']");
             Assert.Equal("element integer true", qty["nodetype"].InnerText + " " + qty["datatype"].InnerText + " " + qty["nillable"].InnerText);
             Assert.Equal("attribute", tree.SelectSingleNode("//entity[@id='./@my:status']/nodetype").InnerText);
-            Assert.Equal("true", Logic("PollingFlags/UninitializeTreeState"));
+            Assert.Equal("true", m_host.Logic("PollingFlags/UninitializeTreeState"));
         }
 
         [Fact]
         public void PickingSetsRootThenRelativeFieldAndWarnsOutsideTable()
         {
             Attach();
-            Click("btnPickFormField", Mapping);
-            Assert.True(m_form.TaskPanes[0].Visible);
-            Assert.Equal("Schema btnPickFormField true", Logic("PollingFlags/Initialize_type") + " " + Logic("PollingFlags/Initialize_refType") + " " + Logic("PollingFlags/Initialize"));
+            m_host.Click("btnPickFormField", Mapping);
+            Assert.True(m_host.Form.TaskPanes[0].Visible);
+            Assert.Equal("Schema btnPickFormField true", m_host.Logic("PollingFlags/Initialize_type") + " " + m_host.Logic("PollingFlags/Initialize_refType") + " " + m_host.Logic("PollingFlags/Initialize"));
             Pick("my:Item", "/my:Order/my:Items");
-            Assert.Equal("my:Order/my:Items/my:Item", Main(Mapping + "/@root").Value);
-            Assert.False(m_form.TaskPanes[0].Visible);
+            Assert.Equal("my:Order/my:Items/my:Item", m_host.Node(Mapping + "/@root").Value);
+            Assert.False(m_host.Form.TaskPanes[0].Visible);
 
-            Click("btnPickFormField", Field);
+            m_host.Click("btnPickFormField", Field);
             Pick("my:Name", "/my:Order/my:Items/my:Item", "string");
-            Assert.Equal("my:Name string", Main(Field + "/@xpath").Value + " " + Main(Field + "/@type").Value);
-            Assert.Equal("", Logic("TreeStateWarning"));
+            Assert.Equal("my:Name string", m_host.Node(Field + "/@xpath").Value + " " + m_host.Node(Field + "/@type").Value);
+            Assert.Equal("", m_host.Logic("TreeStateWarning"));
 
-            Click("btnPickFormField", Field);
+            m_host.Click("btnPickFormField", Field);
             Pick("my:Title", "/my:Order", "string");
             Assert.Equal("The path that you are trying to add (my:Order/my:Title) is not a child of the current parent table (my:Item); please manually add the XPath.",
-                Logic("TreeStateWarning"));
-            Assert.Equal("", Main(Field + "/@xpath").Value);
-            Assert.True(m_form.TaskPanes[0].Visible);
-            Assert.Empty(m_shown);
+                m_host.Logic("TreeStateWarning"));
+            Assert.Equal("", m_host.Node(Field + "/@xpath").Value);
+            Assert.True(m_host.Form.TaskPanes[0].Visible);
+            Assert.Equal("", m_shown.ToString());
         }
 
         [Fact]
         public void SavedMappingLeavesTemplateOutAndXlsToXmlAcceptsIt()
         {
             Attach();
-            Click("btnPickFormField", Mapping);
+            m_host.Click("btnPickFormField", Mapping);
             Pick("my:Item", "/my:Order/my:Items");
-            Click("btnSaveMapping", Mapping);
+            m_host.Save(Path.Combine(m_dir, "Mapping.xml"));
             var saved = new XmlDocument();
             saved.Load(Path.Combine(m_dir, "Mapping.xml"));
-            Assert.Null(saved.SelectSingleNode(Template, m_form.NamespaceManager));
-            Assert.Equal("my:Order/my:Items/my:Item", saved.SelectSingleNode(Mapping + "/@root", m_form.NamespaceManager).Value);
-            Assert.NotNull(Main(Template));
+            Assert.Null(saved.SelectSingleNode(Template, m_host.Form.NamespaceManager));
+            Assert.Equal("my:Order/my:Items/my:Item", saved.SelectSingleNode(Mapping + "/@root", m_host.Form.NamespaceManager).Value);
+            Assert.NotNull(m_host.Node(Template));
 
             // As a user runs it: from the mapping's folder, with the shipped config (UseExternalMapping, Mapping.xml).
             var start = new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "XLS_to_XML.exe") + "\"")
@@ -198,15 +127,15 @@ namespace Norrevik.Tests
                 process.WaitForExit();
                 Assert.Equal("ERROR : Excel File Name is Empty", output.Trim());
             }
-            Assert.Empty(m_shown);
+            Assert.Equal("", m_shown.ToString());
         }
 
         [Fact]
         public void PickingWithoutTemplateShowsFormsMessage()
         {
-            Click("btnPickFormField", Field);
-            Assert.Equal(new[] { "XLS to XML Mapping: Attach a form template (.xsn) before picking a field." }, m_shown);
-            Assert.False(m_form.TaskPanes[0].Visible);
+            m_host.Click("btnPickFormField", Field);
+            Assert.Equal("XLS to XML Mapping: Attach a form template (.xsn) before picking a field." + Environment.NewLine, m_shown.ToString());
+            Assert.False(m_host.Form.TaskPanes[0].Visible);
         }
     }
 }
