@@ -1,6 +1,6 @@
 // Plays the user at the modal windows an example's host code opens, since no one can click under Xvfb: a timer
 // ticking inside their modal loops prints each message box's text (Mono's MessageBoxForm keeps it in the
-// private field msgbox_text) and closes it, and hands any other window to the caller's answer.
+// private field msgbox_text) and clicks its first button (OK, or Yes), and hands any other window to the caller's answer.
 using System;
 using System.IO;
 using System.Linq;
@@ -27,7 +27,7 @@ namespace Norrevik.Examples
                             continue;
                         }
                         output.WriteLine((form.Text == "" ? "" : form.Text + ": ") + text.GetValue(form));
-                        form.Close();
+                        form.Controls.OfType<Button>().First().PerformClick();
                     }
                 };
                 timer.Start();

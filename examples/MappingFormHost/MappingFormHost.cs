@@ -6,7 +6,7 @@
 //   field=record          node the pane records as record ("name||||parent path||data type"); root= picks the
 //                         mapping's root, field= its field; prints what the form took, or the pane's warning;
 //   save=Mapping.xml      clicks Save Mapping and types Mapping.xml into the save dialog.
-// Message boxes are printed and closed.
+// Message boxes are printed and answered OK, or Yes.
 using System;
 using System.AddIn.Contract.Collections;
 using System.IO;
@@ -128,10 +128,12 @@ namespace Norrevik.Examples
         {
             ModalAnswers.Run(m_output, act, dialog =>
             {
-                if (dialog.Text != "Save Excel To XML Mapping")
+                if (dialog.Text != "Save Excel To XML Mapping" || m_saveAs == null)
                     return;
                 dialog.Controls.Cast<Control>().Single(c => c.Text == "mapping.xml").Text = m_saveAs;
-                ((Button)dialog.Controls.Cast<Control>().Single(c => c.Text == "Save")).PerformClick();
+                m_saveAs = null;
+                // Clicked after this tick, so a later tick answers the dialog's question whether to replace the file.
+                dialog.BeginInvoke(new Action(((Button)dialog.Controls.Cast<Control>().Single(c => c.Text == "Save")).PerformClick));
             });
         }
 
