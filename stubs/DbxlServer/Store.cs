@@ -4,6 +4,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Xml;
 using System.Xml.XPath;
 using Norrevik.Dbxl.Client;
@@ -40,6 +41,10 @@ namespace DbxlServer
 
         /// <summary>The server's one domain: every document type with no DomainId (or 0) is in it.</summary>
         private static readonly DomainInfo DefaultDomain = new DomainInfo { ID = 0, Name = "Default" };
+
+        /// <summary>The migration tool's own encryption, with which the server keeps and answers a type's DataSource.</summary>
+        private static readonly MethodInfo EncryptToBase64 = typeof(Norrevik.MigrationTool.MigrationServices)
+            .GetNestedType("Helper", BindingFlags.NonPublic).GetMethod("EncryptToBase64");
 
         private readonly Dictionary<string, DocType> _types = new Dictionary<string, DocType>(StringComparer.OrdinalIgnoreCase);
         private readonly SortedDictionary<int, Doc> _docs = new SortedDictionary<int, Doc>();
@@ -178,13 +183,15 @@ namespace DbxlServer
                 _docs.Remove(doc.Id);
         }
 
-        /// <summary>Creates the type, or replaces an existing one of that name keeping its id.</summary>
+        /// <summary>Creates the type, or replaces an existing one of that name keeping its id. Its DataSource
+        /// (none stands for the server's own) is kept encrypted, as GetDocumentType answers it.</summary>
         private void SetDocumentType(DocumentTypeInfo info)
         {
             if (info == null || string.IsNullOrEmpty(info.Name))
                 throw new DbxlError("InvalidDocumentType", "A document type needs a name.");
             if ((info.DomainId ?? 0) != DefaultDomain.ID)
                 throw new DbxlError("DomainNotFound", "Domain {0} does not exist.", info.DomainId);
+            info.DataSource = (string)EncryptToBase64.Invoke(null, new object[] { info.DataSource ?? "" });
             DocType type;
             if (_types.TryGetValue(info.Name, out type))
             {

@@ -16,7 +16,8 @@ namespace Norrevik.Tests
     /// The migration window's jobs (the runs of Scenarios/Migrate.xml and ReshredDocuments.xml, with
     /// Norrevik.MigrationTool and the taxonomy tools of Norrevik.DocumentDeployer.MeldaRix), run through
     /// DocumentDeployer against two replacement servers: a source with the type Orders (three keyed
-    /// documents, its admin qForm OrdersAdmin, taxonomy and flow documents) and a fresh target.
+    /// documents, its admin qForm OrdersAdmin, taxonomy and flow documents) and a fresh target, their
+    /// types made with Core.SetDocumentType.
     /// </summary>
     public class MigrationTests : IDisposable
     {
@@ -30,18 +31,15 @@ namespace Norrevik.Tests
         {
             _sourceUrl = DeployerRunner.StartServer(_source);
             _targetUrl = DeployerRunner.StartServer(_target);
-            DbxlClient source = new DbxlClient(_sourceUrl), target = new DbxlClient(_targetUrl);
-            foreach (string type in QdTypes)
-            {
-                SetType(source, type, null);
-                SetType(target, type, null);
-            }
-            SetType(source, "Orders", Template("template.xsn", new byte[] { 1, 2, 3 }));
+            DbxlClient source = new DbxlClient(_sourceUrl);
+            File.WriteAllText(F("form.xsn"), "template");
+            File.WriteAllBytes(F("template.xsn"), new byte[] { 1, 2, 3 });
             Directory.CreateDirectory(F("admin"));
             File.WriteAllText(F("admin/QdConfig.xml"), "<Config><Logic><DocType>Orders</DocType><CatalogMode>Form</CatalogMode></Logic></Config>");
-            Wrapper.CompressFilesInFolder(F("admin"), F("admin.cab"));
-            SetType(source, "OrdersAdmin", Template("admin.xsn", File.ReadAllBytes(F("admin.cab"))));
-            SetType(source, "Copies", null);
+            Wrapper.CompressFilesInFolder(F("admin"), F("admin.xsn"));
+            string qdTypes = string.Concat(QdTypes.Select(type => SetType(type, "form.xsn")));
+            SetTypes(_targetUrl, qdTypes);
+            SetTypes(_sourceUrl, qdTypes + SetType("Orders", "template.xsn") + SetType("OrdersAdmin", "admin.xsn") + SetType("Copies", "form.xsn"));
             for (int i = 1; i <= 3; i++)
                 Submit(source, "Orders", "<?mso-infoPathSolution href=\"http://x/Orders/Template/template.xsn\"?><my:Order xmlns:my=\"urn:o\"><my:Number>" + i + "</my:Number></my:Order>", "key" + i);
             Submit(source, "QdHierarchy", "<h:Tree xmlns:h=\"urn:h\"><h:HostDocType>Orders</h:HostDocType><h:Node>A</h:Node></h:Tree>", null);
@@ -59,23 +57,18 @@ namespace Norrevik.Tests
 
         string F(string name) { return Path.Combine(_folder, name); }
 
-        static byte[] Template(string name, byte[] data)
+        /// <summary>A Core.SetDocumentType method making the type with the template file of the temp folder.</summary>
+        string SetType(string name, string template)
         {
-            return Convert.FromBase64String(InfoPathAttachment.EncodeFileToBase64(name, data));
+            return "<Method class='Core' name='SetDocumentType'><LiteralParameter>" + name + "</LiteralParameter><LiteralParameter>" + F(template) + "</LiteralParameter></Method>";
         }
 
-        /// <summary>A type as the server holds it, its DataSource encrypted by the migration tool's own helper.</summary>
-        static void SetType(DbxlClient client, string name, byte[] template)
+        /// <summary>Makes the types on the server at url through DocumentDeployer, as a user's scenario does.</summary>
+        void SetTypes(string url, string methods)
         {
-            MethodInfo encrypt = typeof(Norrevik.MigrationTool.MigrationServices).GetNestedType("Helper", BindingFlags.NonPublic).GetMethod("EncryptToBase64");
-            DocumentTypeInfo type = new DocumentTypeInfo
-            {
-                Name = name, Template = template ?? new byte[0], PI = "", RefIdFormat = "", RefIdXpath = "",
-                DataSource = (string)encrypt.Invoke(null, new object[] { name == "Orders" ? "Data Source=db;Initial Catalog=Orders" : "" }),
-                Namespaces = new NamespaceInfo[0], Indexes = new DocumentIndexInfo[0], Nodes = new NodeMapInfo[0],
-                Permissions = new DocumentTypePermissionInfo[0], Properties = new DocumentTypePropertyInfo[0]
-            };
-            Assert.True(client.DbxlDocumentService.SetDocumentType(type, null, null).Success);
+            string output, scenario = DeployerRunner.WriteScenario(_folder, "<ActionDefinitions><ActionDefinition name='Types'><Methods>" + methods
+                + "</Methods></ActionDefinition></ActionDefinitions><Runs><Run name='Types'><Action name='Types'/></Run></Runs>");
+            Assert.True(DeployerRunner.Run(out output, scenario, "Types", F("types.xml"), "--DBXLUrl=" + url) == 0, output);
         }
 
         static void Submit(DbxlClient client, string type, string xml, string key)
@@ -138,6 +131,16 @@ namespace Norrevik.Tests
             return Directory.GetFiles(folder, "*", SearchOption.AllDirectories).Select(f => f.Substring(folder.Length + 1).Replace('\\', '/')).OrderBy(f => f).ToArray();
         }
 
+        /// <summary>The text of an element of the docType of an exported mapping.xml.</summary>
+        static string Mapping(string file, string element)
+        {
+            XmlDocument mapping = new XmlDocument();
+            mapping.Load(file);
+            XmlNamespaceManager ns = new XmlNamespaceManager(mapping.NameTable);
+            ns.AddNamespace("s0", "http://norrevik.com/webservices/");
+            return mapping.SelectSingleNode("/s0:SetDocumentType/s0:docType/s0:" + element, ns).InnerText;
+        }
+
         string Export(string root, params string[] variables)
         {
             Run(_sourceUrl, "ExportFullDoctype", new[] { "--documentsDocType=6", "--documentsDocTypeName=Orders", "--exportRoot=" + root }.Concat(variables).ToArray());
@@ -159,12 +162,8 @@ namespace Norrevik.Tests
             string root = Export(F("export"));
             Assert.Equal(new[] { "Orders/AdminQForm/mapping.xml", "Orders/Documents/1.xml", "Orders/Documents/2.xml", "Orders/Documents/3.xml",
                 "Orders/Documents/keyRecord.xmgt", "Orders/mapping.xml", "QdFlow/7.xml", "QdHierarchy/4.xml", "QdHierarchy/5.xml", "QdTag/6.xml" }, Files(root));
-            XmlDocument mapping = new XmlDocument();
-            mapping.Load(Path.Combine(root, "Orders/mapping.xml"));
-            XmlNamespaceManager ns = new XmlNamespaceManager(mapping.NameTable);
-            ns.AddNamespace("s0", "http://norrevik.com/webservices/");
-            Assert.Equal("Orders", mapping.SelectSingleNode("/s0:SetDocumentType/s0:docType/s0:Name", ns).InnerText);
-            Assert.Equal("Data Source=db;Initial Catalog=Orders", mapping.SelectSingleNode("/s0:SetDocumentType/s0:docType/s0:DataSource", ns).InnerText);
+            Assert.Equal("Orders", Mapping(Path.Combine(root, "Orders/mapping.xml"), "Name"));
+            Assert.Equal("", Mapping(Path.Combine(root, "Orders/mapping.xml"), "DataSource")); // none was set: the server's own
             Assert.Contains("docid=\"-1\" doctype=\"Orders\"", File.ReadAllText(Path.Combine(root, "Orders/Documents/2.xml")));
             Assert.Equal(3, Regex.Matches(File.ReadAllText(Path.Combine(root, "Orders/Documents/keyRecord.xmgt")), "key=\"key\\d\" clientDateTime=\"2024-01-02T03:04:05\"").Count);
 
@@ -188,8 +187,10 @@ namespace Norrevik.Tests
         [Fact]
         public void ImportsTheExportIntoAFreshServerAsANewType()
         {
-            string root = Export(F("export"));
-            XmlDocument results = Run(_targetUrl, "ImportFullDoctype", "--documentsDocType=Orders", "--importRoot=" + root, "--docTypeNameOverride=Invoices");
+            string root = Export(F("export")), mapping = Path.Combine(root, "Orders/mapping.xml");
+            File.WriteAllText(mapping, File.ReadAllText(mapping).Replace("<DataSource />", "<DataSource>Data Source=db;Initial Catalog=Orders</DataSource>"));
+            XmlDocument results = Run(_targetUrl, "ImportFullDoctype", "--documentsDocType=Orders", "--importRoot=" + root, "--docTypeNameOverride=Invoices",
+                "--databaseServer=db", "--initialCatalog=Invoices");
             Assert.Equal("Invoices", Text(results, "/Results/Run/ImportFullDoctype/Input/@newDocType"));
             Assert.Equal("1,2,3", string.Join(",", results.SelectNodes("//ImportFullDoctype/ActionResult[@Tag='Documents']//DocIdMapping/@OldDocID").Cast<XmlNode>().Select(n => n.Value).OrderBy(v => v)));
 
@@ -209,6 +210,11 @@ namespace Norrevik.Tests
             config.Load(F("installed/QdConfig.xml"));
             Assert.Equal("Invoices", config.SelectSingleNode("/Config/Logic/DocType").InnerText);
             Assert.Equal("Catalog", config.SelectSingleNode("/Config/Logic/CatalogMode").InnerText);
+
+            // Exported again from there, with the data source it was given.
+            Run(_targetUrl, "ExportFullDoctype", "--documentsDocType=6", "--documentsDocTypeName=Invoices", "--exportRoot=" + F("again"));
+            Assert.Equal("Data Source=db;Initial Catalog=Orders", Mapping(F("again/Invoices/mapping.xml"), "DataSource"));
+            Assert.Equal(4, Directory.GetFiles(F("again/Invoices/Documents")).Length); // the three documents and their keys
         }
 
         /// <summary>The numbers of the documents of the type Copies on the source.</summary>
