@@ -3,6 +3,7 @@
 // and its plain document download {DBXLUrl}/Documents/{id}/{name}.xml. The answers come from Store.
 using System;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Text;
 using System.Text.RegularExpressions;
@@ -14,20 +15,37 @@ namespace DbxlServer
     public class Server
     {
         private const string SoapNamespace = "http://schemas.xmlsoap.org/soap/envelope/";
-        private readonly Store _store = new Store();
+        private const string IndexOption = "--index=";
+        private readonly Store _store;
         private HttpListener _listener;
         private Thread _thread;
 
-        /// <summary>Usage: DbxlServer.exe PORT. Serves http://127.0.0.1:PORT/ until the process ends.</summary>
+        /// <summary>indexes: the indexes the server's administrator set up, each "DocType:IndexName:XPath".</summary>
+        public Server(params string[] indexes)
+        {
+            _store = new Store(indexes);
+        }
+
+        /// <summary>Usage: DbxlServer.exe PORT [--index=DocType:IndexName:XPath ...]. Serves http://127.0.0.1:PORT/ until the process ends.</summary>
         public static int Main(string[] args)
         {
-            int port;
-            if (args.Length != 1 || !int.TryParse(args[0], out port))
+            int port = 0;
+            Server server = null;
+            try
             {
-                Console.WriteLine("Usage: DbxlServer.exe PORT");
+                if (args.Length > 0 && int.TryParse(args[0], out port) && args.Skip(1).All(a => a.StartsWith(IndexOption)))
+                    server = new Server(args.Skip(1).Select(a => a.Substring(IndexOption.Length)).ToArray());
+            }
+            catch (ArgumentException e)
+            {
+                Console.WriteLine(e.Message);
+            }
+            if (server == null)
+            {
+                Console.WriteLine("Usage: DbxlServer.exe PORT [--index=DocType:IndexName:XPath ...]");
                 return 1;
             }
-            new Server().Start(port);
+            server.Start(port);
             Console.WriteLine("DbxlServer listening on http://127.0.0.1:{0}/", port);
             Thread.Sleep(Timeout.Infinite);
             return 0;

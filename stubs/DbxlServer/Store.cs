@@ -1,6 +1,6 @@
 // Stands in for the DBXL server's database and the logic behind its web service operations: document
-// types (with their templates and resources) and documents, held in memory, every answer computed from
-// what was stored. Only the operations the project's own code calls are answered.
+// types (with their templates and resources), documents and the indexes set up for them, held in memory,
+// every answer computed from what was stored. Only the operations the project's own code calls are answered.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -46,9 +46,23 @@ namespace DbxlServer
         private static readonly MethodInfo EncryptToBase64 = typeof(Norrevik.MigrationTool.MigrationServices)
             .GetNestedType("Helper", BindingFlags.NonPublic).GetMethod("EncryptToBase64");
 
+        /// <summary>"{DocType}:{IndexName}" to the XPath whose node holds the index's value in a document.</summary>
+        private readonly Dictionary<string, string> _indexes = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
         private readonly Dictionary<string, DocType> _types = new Dictionary<string, DocType>(StringComparer.OrdinalIgnoreCase);
         private readonly SortedDictionary<int, Doc> _docs = new SortedDictionary<int, Doc>();
         private int _nextTypeId = 1, _nextDocId = 1;
+
+        /// <summary>indexes: the indexes the server's administrator set up, each "DocType:IndexName:XPath".</summary>
+        public Store(IEnumerable<string> indexes)
+        {
+            foreach (string index in indexes)
+            {
+                string[] parts = index.Split(new[] { ':' }, 3);
+                if (parts.Length < 3 || parts.Contains(""))
+                    throw new ArgumentException("An index is DocType:IndexName:XPath, not '" + index + "'.");
+                _indexes[parts[0] + ":" + parts[1]] = parts[2];
+            }
+        }
 
         /// <summary>Runs one SOAP operation: a[] holds its parameters, the answer its return value then its out values.</summary>
         public object[] Invoke(string operation, object[] a)
@@ -269,15 +283,25 @@ namespace DbxlServer
             }
         }
 
-        /// <summary>The documents of a type in which xpath (if any) selects something. Index comparisons
-        /// need indexes, and a document type here holds none (DocumentIndexInfo carries no index).</summary>
+        /// <summary>The documents of a type in which xpath (if any) selects something and every index comparison
+        /// holds. Operand has one member, EQUAL_TO: a node the index's XPath selects has the value as its text.
+        /// An index that is not configured for the type is KeyNotFound.</summary>
         private DocumentInfo[] QueryDocuments(DocType type, string xpath, IndexQueryInfo query)
         {
-            if (query != null && query.CompareList != null && query.CompareList.Length > 0)
-                throw new DbxlError("KeyNotFound", "Index '{0}' is not defined for document type '{1}'.",
-                    query.CompareList[0].IndexName, type.Info.Name);
-            return DocsOf(type).Where(d => string.IsNullOrEmpty(xpath) || Select(Parse(d.Xml), xpath).Count > 0)
-                .Select(d => new DocumentInfo { DocID = d.Id }).ToArray();
+            IndexCompareInfo[] compares = query == null || query.CompareList == null ? new IndexCompareInfo[0] : query.CompareList;
+            string[] paths = compares.Select(c =>
+            {
+                string path;
+                if (!_indexes.TryGetValue(type.Info.Name + ":" + c.IndexName, out path))
+                    throw new DbxlError("KeyNotFound", "Index '{0}' is not defined for document type '{1}'.", c.IndexName, type.Info.Name);
+                return path;
+            }).ToArray();
+            return DocsOf(type).Where(d =>
+            {
+                XmlDocument document = Parse(d.Xml);
+                return (string.IsNullOrEmpty(xpath) || Select(document, xpath).Count > 0)
+                    && Enumerable.Range(0, compares.Length).All(i => Select(document, paths[i]).Cast<XmlNode>().Any(n => n.InnerText == compares[i].Value));
+            }).Select(d => new DocumentInfo { DocID = d.Id }).ToArray();
         }
 
         /// <summary>&lt;Documents&gt;&lt;Document id&gt; with a copy of the nodes the XPath selects in each

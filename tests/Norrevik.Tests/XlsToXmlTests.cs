@@ -117,15 +117,15 @@ namespace Norrevik.Tests
         [Fact]
         public void ServerModeSubmitsNewRowsAndFindsThemByKeyOnTheNextRun()
         {
-            var server = new DbxlServer.Server();
+            var server = new DbxlServer.Server("Orders:Id:/my:Order/my:Id"); // the index the key column names
             string url = DeployerRunner.StartServer(server);
             try
             {
                 var documents = new Norrevik.Dbxl.Client.DbxlClient(url).DbxlDocumentService;
                 documents.SetDocumentType(new Norrevik.Dbxl.Client.DocumentTypeInfo { Name = "Orders", Template = new byte[1] }, null, null);
                 Func<bool, string> mapping = overwrite => Mapping("orders.xlsx", "Orders").Replace("<FileNameInfo>",
-                    "<DbxlSubmitOptions><DocumentType>Orders</DocumentType><FormNameColumn>Customer</FormNameColumn><UseIndexes>false</UseIndexes>" +
-                    "<DocumentFilterXPath>/my:Order[my:Id='{0}']</DocumentFilterXPath><AllowDocumentOverwrite>" + overwrite.ToString().ToLower() +
+                    "<DbxlSubmitOptions><DocumentType>Orders</DocumentType><FormNameColumn>Customer</FormNameColumn><UseIndexes>true</UseIndexes>" +
+                    "<AllowDocumentOverwrite>" + overwrite.ToString().ToLower() +
                     "</AllowDocumentOverwrite></DbxlSubmitOptions><FileNameInfo>").Replace("<KeyParamsInfo/>", "<KeyParamsInfo><KeyInfo columnname=\"OrderId\" indexname=\"Id\"/></KeyParamsInfo>");
                 File.WriteAllText(Path.Combine(m_dir, "Mapping.xml"), mapping(false));
                 WriteConfig("<add key=\"UseExternalMapping\" value=\"true\" /><add key=\"ExternalMappingFile\" value=\"Mapping.xml\" />", "", true);
