@@ -58,12 +58,12 @@ namespace Norrevik.Examples
                 }
                 else if (arg.StartsWith("root=") || arg.StartsWith("field="))
                 {
-                    string target = arg.StartsWith("root=") ? Mapping + "/@root" : Field + "/@xpath";
-                    host.Click("btnPickFormField", target.Remove(target.LastIndexOf('/')));
+                    bool root = arg.StartsWith("root=");
+                    host.Click("btnPickFormField", root ? Mapping : Field);
                     if (host.Form.TaskPanes[0].Visible)
                         host.Pick(value);
                     string warning = host.Logic("TreeStateWarning");
-                    Console.WriteLine(arg.Remove(arg.IndexOf('=')) + ": " + (warning != "" ? "task pane: " + warning : host.Node(target).Value));
+                    Console.WriteLine(arg.Remove(arg.IndexOf('=')) + ": " + (warning != "" ? "task pane: " + warning : host.Node(root ? Mapping + "/@root" : Field + "/@xpath").Value));
                 }
                 else if (arg.StartsWith("save="))
                     host.Save(value);
