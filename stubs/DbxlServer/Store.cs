@@ -43,8 +43,7 @@ namespace DbxlServer
         private static readonly DomainInfo DefaultDomain = new DomainInfo { ID = 0, Name = "Default" };
 
         /// <summary>The migration tool's own encryption, with which the server keeps and answers a type's DataSource.</summary>
-        private static readonly MethodInfo EncryptToBase64 = typeof(Norrevik.MigrationTool.MigrationServices)
-            .GetNestedType("Helper", BindingFlags.NonPublic).GetMethod("EncryptToBase64");
+        private static readonly Type Helper = typeof(Norrevik.MigrationTool.MigrationServices).GetNestedType("Helper", BindingFlags.NonPublic);
 
         /// <summary>"{DocType}:{IndexName}" to the XPath whose node holds the index's value in a document.</summary>
         private readonly Dictionary<string, string> _indexes = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
@@ -198,14 +197,16 @@ namespace DbxlServer
         }
 
         /// <summary>Creates the type, or replaces an existing one of that name keeping its id. Its DataSource
-        /// (none stands for the server's own) is kept encrypted, as GetDocumentType answers it.</summary>
+        /// (none stands for the server's own) is kept encrypted, as GetDocumentType answers it; one sent back in
+        /// that form (as Core.SetDocumentType does for an existing type) is kept as it is.</summary>
         private void SetDocumentType(DocumentTypeInfo info)
         {
             if (info == null || string.IsNullOrEmpty(info.Name))
                 throw new DbxlError("InvalidDocumentType", "A document type needs a name.");
             if ((info.DomainId ?? 0) != DefaultDomain.ID)
                 throw new DbxlError("DomainNotFound", "Domain {0} does not exist.", info.DomainId);
-            info.DataSource = (string)EncryptToBase64.Invoke(null, new object[] { info.DataSource ?? "" });
+            try { Helper.GetMethod("DecryptFromBase64").Invoke(null, new object[] { info.DataSource }); }
+            catch (TargetInvocationException) { info.DataSource = (string)Helper.GetMethod("EncryptToBase64").Invoke(null, new object[] { info.DataSource ?? "" }); }
             DocType type;
             if (_types.TryGetValue(info.Name, out type))
             {

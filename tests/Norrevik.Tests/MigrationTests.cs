@@ -215,6 +215,11 @@ namespace Norrevik.Tests
             Run(_targetUrl, "ExportFullDoctype", "--documentsDocType=6", "--documentsDocTypeName=Invoices", "--exportRoot=" + F("again"));
             Assert.Equal("Data Source=db;Initial Catalog=Orders", Mapping(F("again/Invoices/mapping.xml"), "DataSource"));
             Assert.Equal(4, Directory.GetFiles(F("again/Invoices/Documents")).Length); // the three documents and their keys
+
+            // A new template for the existing type keeps its data source.
+            SetTypes(_targetUrl, SetType("Invoices", "form.xsn"));
+            Run(_targetUrl, "ExportFullDoctype", "--documentsDocType=6", "--documentsDocTypeName=Invoices", "--exportRoot=" + F("redeployed"));
+            Assert.Equal("Data Source=db;Initial Catalog=Orders", Mapping(F("redeployed/Invoices/mapping.xml"), "DataSource"));
         }
 
         /// <summary>The numbers of the documents of the type Copies on the source.</summary>
