@@ -2,10 +2,12 @@
 // loads the form's data sources from XLS_to_XML_Mapper/ beside it, creates the form code, starts it and raises
 // its events. MappingFormHost.exe step ... does each step in order, as a user would in InfoPath:
 //   attach=Template.xsn   attaches the form template and prints the field tree the form builds from it;
+//   set=XPath=value       types value into the node or attribute of the form's main data at XPath (prefix ns1:);
 //   root=record           clicks the mapping's pick button and, if the task pane opens, double-clicks the tree
 //   field=record          node the pane records as record ("name||||parent path||data type"); root= picks the
-//                         mapping's root, field= its field; prints what the form took, or the pane's warning;
-//   save=Mapping.xml      clicks Save Mapping and types Mapping.xml into the save dialog.
+//                         mapping's root, the n-th field= the field of the n-th Field row, inserting the row
+//                         when the form has fewer; prints what the form took, or the pane's warning;
+//   save=Mapping.xml      clicks Save Mapping and types Mapping.xml, taken from the current folder, into the save dialog.
 // Message boxes are printed and answered OK, or Yes.
 using System;
 using System.AddIn.Contract.Collections;
@@ -27,7 +29,8 @@ namespace Norrevik.Examples
         public const string Field = Mapping + "/ns1:Fields/ns1:Field";
         private readonly EventManager m_events = new EventManager();
         private readonly TextWriter m_output;
-        private string m_saveAs;
+        /// <summary>The user's next step in the save dialog, done on the next tick that finds it open.</summary>
+        private Action<Form> m_saveStep;
 
         /// <summary>Starts the form code, as InfoPath does on opening the form; message boxes go to output.</summary>
         public MappingFormHost(TextWriter output)
@@ -48,6 +51,7 @@ namespace Norrevik.Examples
         public static int Main(string[] args)
         {
             var host = new MappingFormHost(Console.Out);
+            int fields = 0;
             foreach (string arg in args)
             {
                 string value = arg.Substring(arg.IndexOf('=') + 1);
@@ -56,20 +60,23 @@ namespace Norrevik.Examples
                     host.Attach(value);
                     host.PrintTree(host.Logic("XsnSchemaDescription"));
                 }
+                else if (arg.StartsWith("set="))
+                    host.Node(value.Remove(value.IndexOf('='))).SetValue(value.Substring(value.IndexOf('=') + 1));
                 else if (arg.StartsWith("root=") || arg.StartsWith("field="))
                 {
                     bool root = arg.StartsWith("root=");
-                    host.Click("btnPickFormField", root ? Mapping : Field);
+                    string source = root ? Mapping : host.Row(++fields);
+                    host.Click("btnPickFormField", source);
                     if (host.Form.TaskPanes[0].Visible)
                         host.Pick(value);
                     string warning = host.Logic("TreeStateWarning");
-                    Console.WriteLine(arg.Remove(arg.IndexOf('=')) + ": " + (warning != "" ? "task pane: " + warning : host.Node(root ? Mapping + "/@root" : Field + "/@xpath").Value));
+                    Console.WriteLine(arg.Remove(arg.IndexOf('=')) + ": " + (warning != "" ? "task pane: " + warning : host.Node(root ? Mapping + "/@root" : source + "/@xpath").Value));
                 }
                 else if (arg.StartsWith("save="))
                     host.Save(value);
                 else
                 {
-                    Console.Error.WriteLine("usage: MappingFormHost.exe [attach=Template.xsn] [root=record] [field=record] [save=Mapping.xml] ...");
+                    Console.Error.WriteLine("usage: MappingFormHost.exe [attach=Template.xsn] [set=XPath=value] [root=record] [field=record] [save=Mapping.xml] ...");
                     return 1;
                 }
             }
@@ -95,6 +102,14 @@ namespace Norrevik.Examples
             return Form.DataSources["FormLogic"].CreateNavigator().SelectSingleNode("/FormLogic/TaskPane/" + name).Value;
         }
 
+        /// <summary>The n-th row of the Fields table, inserting the form's empty row as the user does while it has fewer.</summary>
+        public string Row(int n)
+        {
+            while (Form.MainDataSource.CreateNavigator().Select(Field, Form.NamespaceManager).Count < n)
+                Node(Field + "[last()]").InsertAfter(Load("SampleData.xml").CreateNavigator().SelectSingleNode(Field, Form.NamespaceManager));
+            return Field + "[" + n + "]";
+        }
+
         /// <summary>Attaches the file as the form template, as the user's attachment control does.</summary>
         public void Attach(string xsn)
         {
@@ -117,23 +132,44 @@ namespace Norrevik.Examples
             AsUser(() => m_events.XmlEvents["/FormLogic/TaskPane/TreeStateNode", "FormLogic"].RaiseChanged(new XmlEventArgs(node, XmlOperation.ValueChange, record)));
         }
 
-        /// <summary>Clicks Save Mapping and answers its save dialog with path.</summary>
+        /// <summary>Clicks Save Mapping and answers its save dialog with path, taken from the current folder.</summary>
         public void Save(string path)
         {
-            m_saveAs = path;
+            string file = Path.GetFullPath(path);
+            // Browses to the file's folder first (Mono's file view, a ListView, keeps the dialog's folder): a folder the
+            // dialog remembers, or its $HOME/Desktop when that is gone, is then not where it saves. Each step is done
+            // on its own tick, so the view has listed a folder before the dialog closes.
+            m_saveStep = dialog =>
+            {
+                ListView folder = dialog.Controls.OfType<ListView>().Single();
+                folder.GetType().GetMethod("ChangeDirectory", new[] { typeof(object), typeof(string) }).Invoke(folder, new object[] { null, Path.GetDirectoryName(file) });
+                dialog.Controls.Cast<Control>().Single(c => c.Text == "mapping.xml").Text = file;
+                // Clicked after its tick, so a later tick answers the dialog's question whether to replace the file; a
+                // dialog left open after its message (the folder does not exist) is cancelled on a later tick.
+                m_saveStep = _ => dialog.BeginInvoke(new Action(() =>
+                {
+                    Button(dialog, "Save").PerformClick();
+                    if (dialog.DialogResult == DialogResult.None)
+                        m_saveStep = _2 => Button(dialog, "Cancel").PerformClick();
+                }));
+            };
             Click("btnSaveMapping", Mapping);
+        }
+
+        private static Button Button(Form dialog, string text)
+        {
+            return (Button)dialog.Controls.Cast<Control>().Single(c => c.Text == text);
         }
 
         private void AsUser(Action act)
         {
             ModalAnswers.Run(m_output, act, dialog =>
             {
-                if (dialog.Text != "Save Excel To XML Mapping" || m_saveAs == null)
+                if (dialog.Text != "Save Excel To XML Mapping" || m_saveStep == null)
                     return;
-                dialog.Controls.Cast<Control>().Single(c => c.Text == "mapping.xml").Text = m_saveAs;
-                m_saveAs = null;
-                // Clicked after this tick, so a later tick answers the dialog's question whether to replace the file.
-                dialog.BeginInvoke(new Action(((Button)dialog.Controls.Cast<Control>().Single(c => c.Text == "Save")).PerformClick));
+                Action<Form> step = m_saveStep;
+                m_saveStep = null;
+                step(dialog);
             });
         }
 

@@ -103,29 +103,50 @@ namespace Norrevik.Tests
         }
 
         [Fact]
-        public void SavedMappingLeavesTemplateOutAndXlsToXmlAcceptsIt()
+        public void SavedMappingOfTwoRowsLeavesTemplateOutAndXlsToXmlRunsIt()
         {
             Attach();
             m_host.Click("btnPickFormField", Mapping);
             Pick("my:Item", "/my:Order/my:Items");
+            string[][] rows = { new[] { "Item", "my:Name", "string" }, new[] { "Count", "my:Qty", "integer" } };
+            for (int n = 1; n <= rows.Length; n++)
+            {
+                m_host.Click("btnPickFormField", m_host.Row(n));
+                Pick(rows[n - 1][1], "/my:Order/my:Items/my:Item", rows[n - 1][2]);
+                m_host.Node(m_host.Row(n) + "/@name").SetValue(rows[n - 1][0]);
+            }
+            // What the user types into the form's boxes; XLS_to_XML takes these files from its own folder.
+            const string General = "/ns1:MappingDefinition/ns1:GeneralSettings/ns1:";
+            m_host.Node(General + "ExcelFileName").SetValue("items.xlsx");
+            m_host.Node(General + "TemplateXMLFile").SetValue("xsn/sampledata.xml");
+            m_host.Node(General + "OutputDirectoryPath").SetValue("out");
+            m_host.Node("/ns1:MappingDefinition/ns1:FileNameInfo/ns1:FieldName").SetValue("Item");
+            m_host.Node(Mapping + "/@sheetname").SetValue("Items");
             m_host.Save(Path.Combine(m_dir, "Mapping.xml"));
             var saved = new XmlDocument();
             saved.Load(Path.Combine(m_dir, "Mapping.xml"));
             Assert.Null(saved.SelectSingleNode(Template, m_host.Form.NamespaceManager));
-            Assert.Equal("my:Order/my:Items/my:Item", saved.SelectSingleNode(Mapping + "/@root", m_host.Form.NamespaceManager).Value);
+            Assert.Equal("Item my:Name Count my:Qty", string.Join(" ", saved.SelectNodes(Field + "/@*[name()='name' or name()='xpath']", m_host.Form.NamespaceManager).Cast<XmlNode>().Select(a => a.Value)));
             Assert.NotNull(m_host.Node(Template));
 
-            // As a user runs it: from the mapping's folder, with the shipped config (UseExternalMapping, Mapping.xml).
-            var start = new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "XLS_to_XML.exe") + "\"")
-            {
-                WorkingDirectory = m_dir, UseShellExecute = false, RedirectStandardOutput = true
-            };
+            // As a user runs it: from the mapping's folder, with the shipped config (UseExternalMapping, Mapping.xml) writing files only.
+            XlsToXmlTests.CopyTool(m_dir);
+            File.WriteAllText(Path.Combine(m_dir, "XLS_to_XML.exe.config"), File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "XLS_to_XML.exe.config"))
+                .Replace("\"LocalOutputOnly\" value=\"false\"", "\"LocalOutputOnly\" value=\"true\""));
+            XlsToXmlTests.WriteXlsx(Path.Combine(m_dir, "items.xlsx"), XlsToXmlTests.Sheet("Items", new object[] { "Item", "Count" }, new object[] { "Cap", 7 }, new object[] { "Lid", 9 }));
+            var start = new ProcessStartInfo("mono", "XLS_to_XML.exe") { WorkingDirectory = m_dir, UseShellExecute = false, RedirectStandardOutput = true };
             start.EnvironmentVariables["MONO_IOMAP"] = "all";
             using (Process process = Process.Start(start))
             {
                 string output = process.StandardOutput.ReadToEnd();
                 process.WaitForExit();
-                Assert.Equal("ERROR : Excel File Name is Empty", output.Trim());
+                Assert.Contains("Total Number of XML Files created In LocalDirectory\t\t: 2", output);
+            }
+            foreach (string item in new[] { "Cap 7", "Lid 9" })
+            {
+                var made = new XmlDocument();
+                made.Load(Path.Combine(m_dir, "out", item.Remove(3) + ".xml"));
+                Assert.Equal(item, string.Join(" ", made.SelectNodes("//*[local-name()='Item'][1]/*").Cast<XmlNode>().Select(n => n.InnerText)));
             }
             Assert.Equal("", m_shown.ToString());
         }

@@ -27,11 +27,9 @@ namespace Norrevik.Tests
 
         public XlsToXmlTests()
         {
-            Directory.CreateDirectory(m_dir);
-            foreach (string file in new[] { "XLS_to_XML.exe", "CommonUtilities.dll", "Norrevik.Dbxl.Client.dll", "MeldaRix.dll", "ExcelDataReader.dll" })
-                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, file), Path.Combine(m_dir, file));
+            CopyTool(m_dir);
             File.WriteAllText(Path.Combine(m_dir, "Template.xml"), Template);
-            WriteXlsx("orders.xlsx",
+            WriteXlsx(Path.Combine(m_dir, "orders.xlsx"),
                 Sheet("Orders", new object[] { "OrderId", "Customer", "Date" }, new object[] { 1, "Alice", new DateTime(2024, 3, 5) },
                     new object[] { 2, "Bob", null }, new object[] { null, null, null }, new object[] { 3, "Carl", null }),
                 Sheet("Lines", new object[] { "OrderId", "Item", "Qty" }, new object[] { 1, "Pen", 2 }, new object[] { 1, "Ink", 1 }, new object[] { 2, "Pad", 5 }));
@@ -160,7 +158,7 @@ namespace Norrevik.Tests
         [Fact]
         public void TrialLimitStopsAfterTenRows()
         {
-            WriteXlsx("twelve.xlsx", Sheet("Orders", new[] { new object[] { "OrderId", "Customer", "Date" } }
+            WriteXlsx(Path.Combine(m_dir, "twelve.xlsx"), Sheet("Orders", new[] { new object[] { "OrderId", "Customer", "Date" } }
                 .Concat(Enumerable.Range(1, 12).Select(i => new object[] { i, "C" + i, null })).ToArray()));
             UseExternalMapping(Mapping("twelve.xlsx", "Orders").Replace("<ChildSheets>", "<!--").Replace("</ChildSheets>", "-->"));
             string output = Run();
@@ -187,17 +185,25 @@ namespace Norrevik.Tests
             Assert.Empty(Outputs());
         }
 
-        private static Tuple<string, object[][]> Sheet(string name, params object[][] rows)
+        /// <summary>Copies XLS_to_XML.exe and the assemblies it loads into dir, which it then reads its files from.</summary>
+        internal static void CopyTool(string dir)
+        {
+            Directory.CreateDirectory(dir);
+            foreach (string file in new[] { "XLS_to_XML.exe", "CommonUtilities.dll", "Norrevik.Dbxl.Client.dll", "MeldaRix.dll", "ExcelDataReader.dll" })
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, file), Path.Combine(dir, file));
+        }
+
+        internal static Tuple<string, object[][]> Sheet(string name, params object[][] rows)
         {
             return Tuple.Create(name, rows);
         }
 
         /// <summary>A minimal .xlsx: inline strings, numbers, and dates in the built-in date format 14.</summary>
-        private void WriteXlsx(string name, params Tuple<string, object[][]>[] sheets)
+        internal static void WriteXlsx(string path, params Tuple<string, object[][]>[] sheets)
         {
             const string Main = "http://schemas.openxmlformats.org/spreadsheetml/2006/main";
             const string Rel = "http://schemas.openxmlformats.org/officeDocument/2006/relationships";
-            using (var zip = new ZipArchive(File.Create(Path.Combine(m_dir, name)), ZipArchiveMode.Create))
+            using (var zip = new ZipArchive(File.Create(path), ZipArchiveMode.Create))
             {
                 Action<string, string> add = (entry, text) =>
                 {
