@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Xml;
@@ -134,14 +133,7 @@ namespace Norrevik.Tests
             File.WriteAllText(Path.Combine(m_dir, "XLS_to_XML.exe.config"), File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "XLS_to_XML.exe.config"))
                 .Replace("\"LocalOutputOnly\" value=\"false\"", "\"LocalOutputOnly\" value=\"true\""));
             XlsToXmlTests.WriteXlsx(Path.Combine(m_dir, "items.xlsx"), XlsToXmlTests.Sheet("Items", new object[] { "Item", "Count" }, new object[] { "Cap", 7 }, new object[] { "Lid", 9 }));
-            var start = new ProcessStartInfo("mono", "XLS_to_XML.exe") { WorkingDirectory = m_dir, UseShellExecute = false, RedirectStandardOutput = true };
-            start.EnvironmentVariables["MONO_IOMAP"] = "all";
-            using (Process process = Process.Start(start))
-            {
-                string output = process.StandardOutput.ReadToEnd();
-                process.WaitForExit();
-                Assert.Contains("Total Number of XML Files created In LocalDirectory\t\t: 2", output);
-            }
+            Assert.Contains("Total Number of XML Files created In LocalDirectory\t\t: 2", XlsToXmlTests.RunTool(m_dir));
             foreach (string item in new[] { "Cap 7", "Lid 9" })
             {
                 var made = new XmlDocument();

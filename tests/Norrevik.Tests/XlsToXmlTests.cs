@@ -67,9 +67,15 @@ namespace Norrevik.Tests
 
         private string Run(params string[] args)
         {
+            return RunTool(m_dir, args);
+        }
+
+        /// <summary>Runs the copy of XLS_to_XML.exe in dir, from dir, and gives what it printed.</summary>
+        internal static string RunTool(string dir, params string[] args)
+        {
             var start = new ProcessStartInfo("mono", "XLS_to_XML.exe " + string.Join(" ", args.Select(a => "\"" + a + "\"")))
             {
-                WorkingDirectory = m_dir, UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true
+                WorkingDirectory = dir, UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true
             };
             start.EnvironmentVariables["MONO_IOMAP"] = "all";
             using (Process process = Process.Start(start))
