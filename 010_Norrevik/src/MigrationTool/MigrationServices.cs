@@ -126,7 +126,7 @@ namespace Norrevik.MigrationTool
 			string exceptionMessage = "\n"; 
 			foreach (XmlNode anError in ndSource.SelectNodes(strErrorsXPath, nsManager))
 			{				
-				exceptionMessage += "\n" + GetNodeValue(anError, "//s0:Code", nsManager) + ": " + GetNodeValue(anError, "//s0:Description", nsManager);                
+				exceptionMessage += "\n" + GetNodeValue(anError, "s0:Code", nsManager) + ": " + GetNodeValue(anError, "s0:Description", nsManager);                
 			}
 			throw new Exception(exceptionMessage);
 		}
@@ -1179,6 +1179,7 @@ namespace Norrevik.MigrationTool
                 catch (Exception e)
                 {
                     objectModel.LogLine("Error occurred resaving document: " + e.Message, LoggingLevel.Verbose1);
+                    anyErrors = true;
                 }
             }
             else if (!changedDocument)
@@ -1870,7 +1871,7 @@ namespace Norrevik.MigrationTool
 
             // Set up to add the new image
             byte[] image;
-            using (Stream fileStream = new FileStream(imagePath, FileMode.Open))
+            using (Stream fileStream = new FileStream(imagePath, FileMode.Open, FileAccess.Read))
             {
                 image = new byte[fileStream.Length];
                 fileStream.Read(image, 0, (int) fileStream.Length);
