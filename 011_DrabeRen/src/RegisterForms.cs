@@ -180,7 +180,7 @@ namespace DrabeRen
                         }
                         catch (Exception ex)
                         {
-                            MessageBox.Show(ex.InnerException.ToString());
+                            MessageBox.Show(ex.InnerException == null ? ex.ToString() : ex.InnerException.ToString());
                         }
                         finally
                         {
