@@ -60,6 +60,7 @@ namespace Norrevik.MigrationTool.UI
       {
         SelectedPath = dialog.FileName;
       }
+      dialog.Dispose();
     }
   }
 }

@@ -141,10 +141,17 @@ namespace Norrevik.MigrationTool.UI
 
         /// <summary>
         /// This is the one place that decides which inputs are enabled. In Ready, each dropdown is
-        /// enabled only when it has items, and Run follows ShouldEnableRunButton.
+        /// enabled only when it has items, and Run follows ShouldEnableRunButton. While the worker
+        /// runs, Ready is left to its completed handler, so a selection or tab change keeps the
+        /// Loading or Executing state.
         /// </summary>
         private void SetUIState(UIState state)
         {
+            if (state == UIState.Ready && backgroundWorkerDocumentDeployer.IsBusy)
+            {
+                return;
+            }
+
             _currentUIState = state;
 
             switch (state)
@@ -172,6 +179,7 @@ namespace Norrevik.MigrationTool.UI
                     comboBoxTargetDocTypesOtherTab.Enabled = false;
                     comboBoxLocalConfigurations.Enabled = false;
                     buttonLoad.Enabled = false;
+                    buttonLoadImportedConfigurations.Enabled = false;
                     buttonRun.Enabled = false;
                     break;
                 case UIState.Ready:
@@ -184,6 +192,7 @@ namespace Norrevik.MigrationTool.UI
                     comboBoxTargetDocTypesOtherTab.Enabled = comboBoxTargetDocTypesOtherTab.Items.Count > 0;
                     comboBoxLocalConfigurations.Enabled = comboBoxLocalConfigurations.Items.Count > 0;
                     buttonLoad.Enabled = DbxlUrl.Length > 0;
+                    buttonLoadImportedConfigurations.Enabled = textBoxImportPath.Text.Length > 0;
                     buttonRun.Enabled = ShouldEnableRunButton();
                     storeLogs.Enabled = true;
                     break;
@@ -197,6 +206,7 @@ namespace Norrevik.MigrationTool.UI
                     comboBoxTargetDocTypesOtherTab.Enabled = false;
                     comboBoxLocalConfigurations.Enabled = false;
                     buttonLoad.Enabled = false;
+                    buttonLoadImportedConfigurations.Enabled = false;
                     // Stays enabled while executing because the Run button acts as Cancel at this
                     // point.
                     buttonRun.Enabled = true;
@@ -1043,7 +1053,7 @@ namespace Norrevik.MigrationTool.UI
 
         private void textBoxImportPath_TextChanged(object sender, EventArgs e)
         {
-            buttonLoadImportedConfigurations.Enabled = textBoxImportPath.Text.Length > 0;
+            buttonLoadImportedConfigurations.Enabled = textBoxImportPath.Text.Length > 0 && !backgroundWorkerDocumentDeployer.IsBusy;
         }
 
         private void comboBoxLocalConfigurations_SelectedIndexChanged(object sender, EventArgs e)
@@ -1189,7 +1199,7 @@ namespace Norrevik.MigrationTool.UI
 
         /// <summary>
         /// Only fires a doc type listing for Tag &gt;= 0, which skips the "Select..." entry (-1).
-        /// The state is refreshed either way.
+        /// The state is refreshed either way; a started listing keeps Loading until it completes.
         /// </summary>
         private void TryLoadDomainDoctypes(ComboBox dropdown, BackgroundOperationBaseArguments.AffectedTab affectedTab)
         {
@@ -1205,8 +1215,9 @@ namespace Norrevik.MigrationTool.UI
         private void TryLoadDomainDoctypes(BackgroundOperationBaseArguments.AffectedTab affectedTab, int domainId)
         {
             BackgroundOperationDomainDocTypeArguments args = new BackgroundOperationDomainDocTypeArguments(DbxlUrl, affectedTab, domainId);
-            // RunWorkerAsync throws InvalidOperationException if the worker is already busy. The
-            // listing is started from selection-change events.
+            // The listing is started from selection-change events; Loading keeps every input that
+            // starts the worker off until it completes.
+            SetUIState(UIState.Loading);
             backgroundWorkerDocumentDeployer.RunWorkerAsync(args);
         }
 
@@ -1310,6 +1321,7 @@ namespace Norrevik.MigrationTool.UI
         private void SetupExportDomainView()
         {
             labelOtherOpsDomain.Text = "Do&main";
+            labelExportImportDomain.Text = "Export Path";
             panelTargetConfig.Visible = false;
             panelOtherOpsDoctype.Visible = false;
             panelImportDomain.Visible = false;
@@ -1356,6 +1368,7 @@ namespace Norrevik.MigrationTool.UI
             {
                 DomainExportPath = folderSelectDialog.SelectedPath;
             }
+            folderSelectDialog.Dispose();
         }
 
         /// <summary>

@@ -93,12 +93,25 @@ namespace Norrevik.Tests
 				Window(form =>
 				{
 					Get<ComboBox>(form, "comboBoxDbxlUrl").Text = url;
-					Assert.Empty(Pump(form, () => Click(form, "buttonLoad_Click")));
+					Get<TextBox>(form, "textBoxImportPath").Text = folder;
+					// While a job runs, nothing that starts another is on: not the Import tab's Load, nor, after a tab
+					// change, the other tab's domain pick or Run.
+					Assert.Empty(Pump(form, () =>
+					{
+						Click(form, "buttonLoad_Click");
+						Assert.False(Get<Button>(form, "buttonLoadImportedConfigurations").Enabled);
+					}));
 					ComboBox domains = Get<ComboBox>(form, "comboBoxDomainsOtherTab");
 					Assert.Equal(new[] { "Select...", "(No Domain)", "Default" }, domains.Items.Cast<object>().Select(i => i.ToString()));
 
 					Get<TabControl>(form, "tabControl1").SelectedTab = Get<TabPage>(form, "tabPageOtherOperations");
-					Assert.Empty(Pump(form, () => domains.SelectedIndex = 2));
+					Assert.Empty(Pump(form, () =>
+					{
+						domains.SelectedIndex = 2;
+						Get<TabControl>(form, "tabControl1").SelectedTab = Get<TabPage>(form, "tabPage1");
+						Assert.False(Get<ComboBox>(form, "comboBoxDomains").Enabled || Get<Button>(form, "buttonRun").Enabled);
+						Get<TabControl>(form, "tabControl1").SelectedTab = Get<TabPage>(form, "tabPageOtherOperations");
+					}));
 					ComboBox types = Get<ComboBox>(form, "comboBoxDocTypesOtherTab");
 					Assert.Equal(new[] { "Select...", "Orders" }, types.Items.Cast<object>().Select(i => i.ToString()));
 					Assert.False(Get<Button>(form, "buttonRun").Enabled);
