@@ -190,10 +190,10 @@ namespace XLS_to_XML_Mapper
             string pathtags = parts[4].ToString();
             string[] pxpath = pathtags.Split("/".ToCharArray());
             pathtags = pxpath[pxpath.Length - 1];
-            // A leaf of "n" is cleared to null. When the path ends in "folderTree", the following
-            // Replace call on that null throws.
+            // A leaf of "n" is cleared to empty, so the pick is the parent path itself (or nothing
+            // when the path ends in "folderTree").
             if (nodetype == "n")
-                nodetype = null;
+                nodetype = "";
             string newXP = "";
             if (pathtags.Equals("folderTree"))
             {
@@ -340,6 +340,7 @@ namespace XLS_to_XML_Mapper
             // The folder starts as "" so the finally block still has a value to delete when saving
             // or unpacking fails early.
             string tempRootFolder = "";
+            string xsnFilePath = "";
             try
             {
                 // Save and extract the XSN passed in as a binary resource.
@@ -348,7 +349,7 @@ namespace XLS_to_XML_Mapper
 
                 // 1. Save the FormTemplate attachment to a temp file.
                 XPathNavigator node = GetNode("/ns1:MappingDefinition/ns1:FormTemplate");
-                string xsnFilePath = SaveAttachmentToFile(node);
+                xsnFilePath = SaveAttachmentToFile(node);
                 tempRootFolder = FileUtil.UnCabXsn(xsnFilePath);
                 // Plain concatenation means UnCabXsn must return the folder with a trailing
                 // separator.
@@ -381,9 +382,11 @@ namespace XLS_to_XML_Mapper
             }
             finally
             {
-                // The unpacked folder is removed whether or not loading succeeded. The saved .xsn
-                // file itself is not deleted here.
+                // The unpacked folder and the saved .xsn file are removed whether or not loading
+                // succeeded.
                 DeleteTempFolder(tempRootFolder);
+                if (xsnFilePath != "")
+                    DeleteTempFile(xsnFilePath);
             }
         }
 
@@ -433,7 +436,7 @@ namespace XLS_to_XML_Mapper
         private string SaveAttachmentToFile(XPathNavigator attachment)
         {
             InfoPathAttachment decoder = InfoPathAttachment.DecodeAttachment(attachment.ToString());
-            string tempSavePath = Path.Combine(Path.GetTempPath(), decoder.FileName);
+            string tempSavePath = Path.GetTempFileName();
             File.WriteAllBytes(tempSavePath, decoder.FileData);
             return tempSavePath;
         }
@@ -1656,6 +1659,7 @@ namespace XLS_to_XML_Mapper
 
                 XmlDocument xmlDoc = new XmlDocument();
                 xmlDoc.Load(sampleDataStream);
+                sampleDataStream.Close();
 
                 SampleDataDom = xmlDoc.CreateNavigator();
             }
@@ -1749,11 +1753,10 @@ namespace XLS_to_XML_Mapper
             System.Text.StringBuilder sb = new System.Text.StringBuilder(scrubbedIn.Length + 64);
             for (int idx = 0; idx < scrubbedIn.Length; idx++)
             {
-                // Control characters and spaces, anything below '!', are written as "%" plus a hex
-                // code. The format pads to width 2 with a space, so a value under 0x10 such as tab
-                // gives "% 9".
+                // Control characters and spaces, anything below '!', are written as "%" plus a
+                // two-digit hex code, so tab gives "%09".
                 if (scrubbedIn[idx] < '!')
-                    sb.AppendFormat("%{0,2:x}", (int)scrubbedIn[idx]);
+                    sb.AppendFormat("%{0:x2}", (int)scrubbedIn[idx]);
                 else
                     sb.Append(scrubbedIn[idx]);
             }

@@ -28,7 +28,6 @@ namespace Norrevik.Tests
         public void Dispose()
         {
             Directory.Delete(m_dir, true);
-            File.Delete(Path.Combine(Path.GetTempPath(), "Orders.xsn")); // where the code saves the attachment
         }
 
         /// <summary>The task pane's pick: a record "name||||parent path||data type" in TreeStateNode.</summary>
@@ -83,6 +82,9 @@ namespace Norrevik.Tests
             m_host.Click("btnPickFormField", Mapping);
             Assert.True(m_host.Form.TaskPanes[0].Visible);
             Assert.Equal("Schema btnPickFormField true", m_host.Logic("PollingFlags/Initialize_type") + " " + m_host.Logic("PollingFlags/Initialize_refType") + " " + m_host.Logic("PollingFlags/Initialize"));
+            Pick("n", "folderTree"); // the pane's marker for its tree root: nothing is taken
+            Assert.Equal("", m_host.Node(Mapping + "/@root").Value);
+            m_host.Click("btnPickFormField", Mapping);
             Pick("my:Item", "/my:Order/my:Items");
             Assert.Equal("my:Order/my:Items/my:Item", m_host.Node(Mapping + "/@root").Value);
             Assert.False(m_host.Form.TaskPanes[0].Visible);
