@@ -436,7 +436,7 @@ namespace XLS_to_XML_Mapper
         private string SaveAttachmentToFile(XPathNavigator attachment)
         {
             InfoPathAttachment decoder = InfoPathAttachment.DecodeAttachment(attachment.ToString());
-            string tempSavePath = Path.GetTempFileName();
+            string tempSavePath = Path.Combine(Path.GetTempPath(), decoder.FileName);
             File.WriteAllBytes(tempSavePath, decoder.FileData);
             return tempSavePath;
         }
