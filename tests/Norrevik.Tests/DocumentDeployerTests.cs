@@ -35,6 +35,12 @@ namespace Norrevik.Tests
         <Method class='Core' name='ExportResultXml'><XPathParameter>$path</XPathParameter><XPathParameter>$target</XPathParameter><LiteralParameter>true</LiteralParameter></Method>
       </Methods>
     </ActionDefinition>
+    <ActionDefinition name='Here'>
+      <Methods>
+        <Method class='Core' name='ExecuteAction'><LiteralParameter>Say</LiteralParameter><LiteralParameter>line</LiteralParameter><LiteralParameter>nested</LiteralParameter></Method>
+        <Method class='Echo' name='Resolve'><LiteralParameter>string(Input/@value)</LiteralParameter></Method>
+      </Methods>
+    </ActionDefinition>
     <ActionDefinition name='Load'>
       <Methods><Method class='Core' name='LoadXmlDocument'><XPathParameter>$tpl</XPathParameter></Method></Methods>
     </ActionDefinition>
@@ -44,7 +50,8 @@ namespace Norrevik.Tests
         {
             folder = DeployerRunner.TempFolder();
             File.WriteAllText(Path.Combine(folder, "tpl.xml"), "<my:form xmlns:my='urn:my'><my:a/></my:form>");
-            File.WriteAllText(Path.Combine(folder, "Echo.cs"), "using System.Xml; public class Echo { double f; public Echo(double f) { this.f = f; } public XmlNode Upper(Norrevik.DocumentDeployer.Core.IDeployerObjectModel m, string t) { XmlDocument d = new XmlDocument(); d.LoadXml(\"<Upper/>\"); d.DocumentElement.InnerText = t.ToUpper() + f; return d.DocumentElement; } }");
+            File.WriteAllText(Path.Combine(folder, "Echo.cs"), "using System.Xml; public class Echo { double f; public Echo(double f) { this.f = f; } public XmlNode Upper(Norrevik.DocumentDeployer.Core.IDeployerObjectModel m, string t) { XmlDocument d = new XmlDocument(); d.LoadXml(\"<Upper/>\"); d.DocumentElement.InnerText = t.ToUpper() + f; return d.DocumentElement; }"
+                + " public XmlNode Resolve(Norrevik.DocumentDeployer.Core.IDeployerObjectModel m, string x) { return Upper(m, m.ResolveXPath(x)); } }");
             File.WriteAllText(Path.Combine(folder, "imported.xml"), @"<ScenarioDefinition><ActionDefinitions><ActionDefinition name='Say'><Variables><Variable name='line' /></Variables>
               <Methods><Method class='Core' name='Trace'><XPathParameter>$line</XPathParameter></Method></Methods></ActionDefinition></ActionDefinitions></ScenarioDefinition>");
             return DeployerRunner.WriteScenario(folder, @"
@@ -132,6 +139,21 @@ namespace Norrevik.Tests
             string output;
             Assert.Equal(2, DeployerRunner.Run(out output, scenario, "R"));
             Assert.Contains("Action Say does not specify an expected parameter line.", output);
+        }
+
+        [Fact]
+        public void PluginXPathIsEvaluatedAtTheNodeOfTheFor()
+        {
+            string folder, scenario = Setup(out folder, @"<Run name='R'><Action name='Gen'><param name='value'>one</param></Action><Action name='Gen'><param name='value'>two</param></Action>
+              <For path='Run/Gen'><Action name='Here' /><Action name='Check'><param name='expr'>Input/@value</param></Action></For></Run>");
+            string output, results = Path.Combine(folder, "results.xml");
+            Assert.Equal(0, DeployerRunner.Run(out output, scenario, "R", results));
+            Assert.Contains("checked=one", output);
+            Assert.Contains("checked=two", output);
+            var xml = new System.Xml.XmlDocument();
+            xml.LoadXml(File.ReadAllLines(results)[1]);
+            Assert.Equal("ONE0.1", xml.SelectSingleNode("/Results/Run/Here[1]/ActionResult/Upper").InnerText);
+            Assert.Equal("TWO0.1", xml.SelectSingleNode("/Results/Run/Here[2]/ActionResult/Upper").InnerText);
         }
 
         [Fact]

@@ -212,7 +212,11 @@ namespace Norrevik.DocumentDeployer.Core
                 i++;
             }
 
+            // The nested action runs with its result element as context; the caller's own context is
+            // current again after it.
+            XmlNode callerContext = _xmlContext;
             _scenario.ExecuteAction(action, context);
+            _xmlContext = callerContext;
             return context;
         }
 
@@ -257,14 +261,14 @@ namespace Norrevik.DocumentDeployer.Core
 
         public string ResolveXPath(string xpath)
         {
-            // Both XPath methods evaluate in the results document, whatever the current Action
-            // position.
-            return _variableResolver.Evaluate(ResultsDocument, xpath);
+            // Both XPath methods evaluate at the current XML context (the node of an enclosing For),
+            // as an action's XPath parameters do.
+            return _variableResolver.Evaluate(XmlContext, xpath);
         }
 
         public object ResolveXPathRaw(string xpath)
         {
-            return _variableResolver.EvaluateRaw(ResultsDocument, xpath);
+            return _variableResolver.EvaluateRaw(XmlContext, xpath);
         }
 
         private bool _cancelCurrentOperation = false;
