@@ -188,9 +188,11 @@ namespace Norrevik.Tests
         public void HarmlessMistakesEndInTheCodesOwnMessages()
         {
             string actions = Action("RmDoc", M("RemoveDocument", "", "99")) + Action("NoFile", M("SetDocumentType", "", "T", F("missing.xsn")))
-                + Action("TwoNodes", M("SaveResourceXmlFromXPath", "", "T", "r.xml", "/Results/Run/*")) + Action("NoType", M("ListResources", "", "Nope"));
+                + Action("TwoNodes", M("SaveResourceXmlFromXPath", "", "T", "r.xml", "/Results/Run/*")) + Action("NoType", M("ListResources", "", "Nope"))
+                + Action("NoDomain", M("EnumerateDomainDocTypes", "", "7"));
             string runs = "<Run name='A'><Action name='RmDoc'/></Run><Run name='B'><Action name='NoFile'/></Run>"
-                + "<Run name='C'><Action name='RmDoc' ignoreFailure='true'/><Action name='TwoNodes'/></Run><Run name='D'><Action name='NoType'/></Run>";
+                + "<Run name='C'><Action name='RmDoc' ignoreFailure='true'/><Action name='TwoNodes'/></Run><Run name='D'><Action name='NoType'/></Run>"
+                + "<Run name='E'><Action name='NoDomain'/></Run>";
             string output;
             Assert.Null(Run(actions, runs, out output, "A"));
             Assert.Contains("A DeployerCoreException has occurred: Failed to remove the document.", output);
@@ -202,6 +204,9 @@ namespace Norrevik.Tests
             Assert.Null(Run(actions, runs, out output, "D"));
             Assert.Contains("A DeployerCoreException has occurred: Failed to list resources.", output);
             Assert.Contains("DocumentTypeNotFound : Document type 'Nope' does not exist.", output);
+            Assert.Null(Run(actions, runs, out output, "E"));
+            Assert.Contains("A DeployerCoreException has occurred: Failed to enumerate document types for domain.", output);
+            Assert.Contains("DomainNotFound : Domain 7 does not exist.", output);
         }
     }
 }

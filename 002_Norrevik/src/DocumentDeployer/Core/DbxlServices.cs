@@ -468,9 +468,8 @@ namespace Norrevik.DocumentDeployer.Core
                 () =>
                     {
                         DocumentTypeSummaryInfo[] docTypes;
-                        // The returned status is not checked here, so a server-side failure can
-                        // hand back null or an empty array instead of throwing.
-                        DocumentService.GetDocumentTypeSummariesByGroup(domainId, out docTypes);
+                        ThrowIfStatusError(DocumentService.GetDocumentTypeSummariesByGroup(domainId, out docTypes),
+                            "Failed to enumerate document types for domain.");
                         return docTypes;
                     });
         }
