@@ -69,7 +69,6 @@ namespace Norrevik.Util
                     // "GOTO" or "GO;" stays part of the batch.
                     if (line.Equals("GO", StringComparison.InvariantCultureIgnoreCase) || line.StartsWith("GO ", StringComparison.InvariantCultureIgnoreCase))
                     {
-                        // Two separators in a row send an empty batch to the server.
                         ReplaceMacrosAndRunCommand(aConnection, builder);
                         builder = new StringBuilder();
                     }
@@ -80,8 +79,7 @@ namespace Norrevik.Util
                     }
                 }
 
-                // Runs a final batch that had no closing separator; a script ending in a separator
-                // runs nothing more here.
+                // Runs a final batch that had no closing separator.
                 if (builder.Length > 0)
                     ReplaceMacrosAndRunCommand(aConnection, builder);
             }
@@ -95,9 +93,11 @@ namespace Norrevik.Util
             foreach (string key in m_macros.Keys)
                 aBuilder.Replace("$(" + key + ")", m_macros[key]);
 
-            // The command has no transaction or timeout set and is not disposed; a failing batch
-            // throws and stops the rest of the script.
-            new SqlCommand(aBuilder.ToString(), aConnection).ExecuteNonQuery();
+            // An empty batch (two separators in a row, or one at the start) is not sent. The command
+            // has no transaction or timeout set; a failing batch throws and stops the rest of the script.
+            if (aBuilder.ToString().Trim().Length > 0)
+                using (var cmd = new SqlCommand(aBuilder.ToString(), aConnection))
+                    cmd.ExecuteNonQuery();
         }
 
         /// <summary>
@@ -111,32 +111,37 @@ namespace Norrevik.Util
                 string line;
 
                 var builder = new StringBuilder();
-                while ((line = stringReader.ReadLine()) != null)
+                while ((line = stringReader.ReadLine()) != null || builder.Length > 0)
                 {
-                    line = line.Trim();
-                    // Unlike ExecuteScript, any trimmed line starting with "GO" ends a batch,
-                    // including "GOTO" and case-sensitive "GO" only.
-                    if(line.StartsWith("GO"))
+                    // The end of the script ends its last batch as a separator line does.
+                    line = line == null ? "GO" : line.Trim();
+                    // As in ExecuteScript, a separator stands alone on its trimmed line, or is
+                    // followed by a space, in any case; "GOTO" stays part of the batch.
+                    if (line.Equals("GO", StringComparison.InvariantCultureIgnoreCase) || line.StartsWith("GO ", StringComparison.InvariantCultureIgnoreCase))
                     {
                         foreach (string key in m_macros.Keys)
                             builder.Replace("$(" + key + ")", m_macros[key]);
-                        var cmd = new SqlCommand();
-                        cmd.Transaction = sqlTrans;
-                        cmd.Connection = sqlTrans.Connection;
-                        cmd.CommandType = CommandType.Text;
-                        cmd.CommandText = builder.ToString();
-                        try
+                        // An empty batch (two separators in a row, or one at the start) is not sent.
+                        if (builder.ToString().Trim().Length > 0)
                         {
-                            cmd.ExecuteNonQuery();
+                            using (var cmd = new SqlCommand())
+                            {
+                                cmd.Transaction = sqlTrans;
+                                cmd.Connection = sqlTrans.Connection;
+                                cmd.CommandType = CommandType.Text;
+                                cmd.CommandText = builder.ToString();
+                                try
+                                {
+                                    cmd.ExecuteNonQuery();
+                                }
+                                catch (Exception ex)
+                                {
+                                    // The batch text goes into the message so the failing part can be
+                                    // found; the SqlException is kept as the inner exception.
+                                    throw new Exception(string.Format("Error executing portion of SQL Script: {0}", cmd.CommandText), ex);
+                                }
+                            }
                         }
-                        catch (Exception ex)
-                        {
-                            // The batch text goes into the message so the failing part can be
-                            // found; the SqlException is kept as the inner exception.
-                            throw new Exception(string.Format("Error executing portion of SQL Script: {0}", cmd.CommandText), ex);
-                        }
-                        // Text after the last separator is never executed, so inline scripts must
-                        // end with "GO", as the DDL constants do.
                         builder = new StringBuilder();
                     }
                     // NOTE: We only recognize a semicolon at the beginning of any line as a comment.

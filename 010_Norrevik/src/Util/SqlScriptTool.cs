@@ -87,13 +87,15 @@ namespace Norrevik.Util
 			foreach (string key in m_macros.Keys)
 				aBuilder.Replace("$(" + key + ")", m_macros[key]);
 
-			SqlCommand sqlCmd = new SqlCommand(aBuilder.ToString(), aConnection);
-			sqlCmd.ExecuteNonQuery();
+			// An empty batch (two separators in a row, or one at the start) is not sent.
+			if (aBuilder.ToString().Trim().Length > 0)
+				using (SqlCommand sqlCmd = new SqlCommand(aBuilder.ToString(), aConnection))
+					sqlCmd.ExecuteNonQuery();
 		}
 
 		/// <summary>
 		/// Execute a greatly simplifed version of SQL batches, each terminated
-		/// by GO on a line by itself; lines starting with ';' are skipped.
+		/// by GO on a line by itself or by the end of the script; lines starting with ';' are skipped.
 		/// </summary>
 		/// <param name="sqlTrans">Transaction the batches run in.</param>
 		/// <param name="script">Script text.</param>
@@ -104,31 +106,38 @@ namespace Norrevik.Util
 				string line;
 				System.Text.StringBuilder builder = new System.Text.StringBuilder();
 
-				while ((line = reader.ReadLine()) != null)
+				while ((line = reader.ReadLine()) != null || builder.Length > 0)
 				{
-					line = line.Trim();
+					// The end of the script ends its last batch as a GO line does.
+					line = line == null ? "GO" : line.Trim();
 
-					// Unlike ExecuteScript, any line starting with GO ends a batch, and trailing
-					// text without a final GO is never run.
-					if (line.StartsWith("GO"))
+					// As in ExecuteScript, a batch ends at a line that is exactly GO or starts with
+					// "GO ", in any case; "GOTO" stays part of the batch.
+					if (line.Equals("GO", StringComparison.InvariantCultureIgnoreCase) || line.StartsWith("GO ", StringComparison.InvariantCultureIgnoreCase))
 					{
 						foreach (string key in m_macros.Keys)
 							builder.Replace("$(" + key + ")", m_macros[key]);
 
-						SqlCommand sqlCmd = new SqlCommand();
-						sqlCmd.Transaction = sqlTrans;
-						sqlCmd.Connection = sqlTrans.Connection;
-						sqlCmd.CommandType = System.Data.CommandType.Text;
-						sqlCmd.CommandText = builder.ToString();
-						try
+						// An empty batch (two GO lines in a row, or one at the start) is not sent.
+						if (builder.ToString().Trim().Length > 0)
 						{
-							sqlCmd.ExecuteNonQuery();
-						}
-						catch (Exception ex)
-						{
-							// Wraps the failure with the batch text so the failing part of the
-							// script can be seen.
-							throw new Exception(string.Format("Error executing portion of SQL Script: {0}", sqlCmd.CommandText), ex);
+							using (SqlCommand sqlCmd = new SqlCommand())
+							{
+								sqlCmd.Transaction = sqlTrans;
+								sqlCmd.Connection = sqlTrans.Connection;
+								sqlCmd.CommandType = System.Data.CommandType.Text;
+								sqlCmd.CommandText = builder.ToString();
+								try
+								{
+									sqlCmd.ExecuteNonQuery();
+								}
+								catch (Exception ex)
+								{
+									// Wraps the failure with the batch text so the failing part of the
+									// script can be seen.
+									throw new Exception(string.Format("Error executing portion of SQL Script: {0}", sqlCmd.CommandText), ex);
+								}
+							}
 						}
 						builder = new System.Text.StringBuilder();
 					}
