@@ -305,8 +305,8 @@ namespace Norrevik.DocumentDeployer.Core
         internal XmlDocument GetTemplateFromDocumentType(string docTypeName)
         {
             // Downloads the document type, decodes its stored template into a cab file in a new
-            // random temp folder, and loads the extracted template.xml. The folder is deleted only
-            // when the load succeeds, so if an earlier step throws, the folder is left behind.
+            // random temp folder, and loads the extracted template.xml. The folder is deleted
+            // afterwards, also when the extraction or the load throws.
             return (XmlDocument)InvokeWebServiceMethod(DocumentService, WebServiceType.Document, "Failed to get template from document type.",
                 () =>
                     {
@@ -319,19 +319,23 @@ namespace Norrevik.DocumentDeployer.Core
 
                         string expandedDirectory = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
                         Directory.CreateDirectory(expandedDirectory);
+                        try
+                        {
+                            string cabFileName = Path.Combine(expandedDirectory, Path.GetRandomFileName() + ".cab");
+                            File.WriteAllBytes(cabFileName, ipa.FileData);
 
-                        string cabFileName = Path.Combine(expandedDirectory, Path.GetRandomFileName() + ".cab");
-                        File.WriteAllBytes(cabFileName, ipa.FileData);
-
-                        Wrapper.ExtractFile(cabFileName, expandedDirectory);
-                        XmlDocument xmlDoc = new XmlDocument();
-                        // With no XmlResolver, external entities and DTDs in the template are not
-                        // fetched.
-                        xmlDoc.XmlResolver = null;
-                        xmlDoc.Load(Path.Combine(expandedDirectory, "template.xml"));
-                        Directory.Delete(expandedDirectory, true);
-
-                        return xmlDoc;
+                            Wrapper.ExtractFile(cabFileName, expandedDirectory);
+                            XmlDocument xmlDoc = new XmlDocument();
+                            // With no XmlResolver, external entities and DTDs in the template are not
+                            // fetched.
+                            xmlDoc.XmlResolver = null;
+                            xmlDoc.Load(Path.Combine(expandedDirectory, "template.xml"));
+                            return xmlDoc;
+                        }
+                        finally
+                        {
+                            Directory.Delete(expandedDirectory, true);
+                        }
                     });
         }
         #endregion
@@ -692,13 +696,15 @@ namespace Norrevik.DocumentDeployer.Core
         internal XmlDocument GetDocument(int docId)
         {
             // The document is read over plain HTTP from "<base>/Documents/<id>/file.xml". For
-            // example, id 42 gives ".../Documents/42/file.xml". The stream that is returned is not
-            // disposed here.
-            Stream fileStream = GetFileStream(BaseDbxlUrl + "/Documents/" + docId + "/file.xml");
-            XmlDocument returnDoc = new XmlDocument();
-            returnDoc.XmlResolver = null;
-            returnDoc.Load(fileStream);
-            return returnDoc;
+            // example, id 42 gives ".../Documents/42/file.xml". The response stream is closed once
+            // it is read.
+            using (Stream fileStream = GetFileStream(BaseDbxlUrl + "/Documents/" + docId + "/file.xml"))
+            {
+                XmlDocument returnDoc = new XmlDocument();
+                returnDoc.XmlResolver = null;
+                returnDoc.Load(fileStream);
+                return returnDoc;
+            }
         }
         #endregion
 

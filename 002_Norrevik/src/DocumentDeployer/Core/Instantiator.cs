@@ -88,8 +88,8 @@ namespace Norrevik.DocumentDeployer.Core
 
         private object CreateObject(string classNameAlias)
         {
-            // Instances are cached per alias exactly as given, so one object is shared by all
-            // calls using that alias and its constructor runs only once.
+            // Instances are cached per alias, its case ignored as in the lookup below, so one object
+            // is shared by all calls using that alias and its constructor runs only once.
             if (_objects.ContainsKey(classNameAlias))
             {
                 return _objects[classNameAlias];
@@ -281,7 +281,7 @@ namespace Norrevik.DocumentDeployer.Core
                 documentDeployerConfigPathTry = Path.Combine(executableDirectory, documentDeployerConfigPath);
             }
             _loadedAssemblies = new Dictionary<string, Assembly>();
-            _objects = new Hashtable();
+            _objects = new Hashtable(StringComparer.CurrentCultureIgnoreCase);
             _additionalClasses = new List<Class>();
             try
             {

@@ -521,10 +521,16 @@ namespace Norrevik.DocumentDeployer.Core
                     case ItemsChoiceType.PluginParameter:
                         PluginParameter pluginParameter = (PluginParameter)method.Items[nameArgCounter];
                         // The nested plugin method runs in its own resolver context, so variables
-                        // it adds are discarded when the context is popped.
+                        // it adds are discarded when the context is popped, also when it throws.
                         _deployerObjectModel.VariableResolver.PushExecutionContext();
-                        arguments[argumentsCounter++] = ExecuteMethod(pluginParameter.Method);
-                        _deployerObjectModel.VariableResolver.PopExecutionContext();
+                        try
+                        {
+                            arguments[argumentsCounter++] = ExecuteMethod(pluginParameter.Method);
+                        }
+                        finally
+                        {
+                            _deployerObjectModel.VariableResolver.PopExecutionContext();
+                        }
                         break;
                     case ItemsChoiceType.XPathParameter:
                         string xpathParameter = (string)method.Items[nameArgCounter];
