@@ -174,6 +174,16 @@ namespace Norrevik.Tests
         }
 
         [Fact]
+        public void LogFilePathSettingReceivesTheLogOfMissingSettings()
+        {
+            File.WriteAllText(Path.Combine(m_dir, "Mapping.xml"), Mapping("orders.xlsx", "Orders"));
+            WriteConfig("<add key=\"UseExternalMapping\" value=\"true\" /><add key=\"ExternalMappingFile\" value=\"Mapping.xml\" /><add key=\"LogFilePath\" value=\"xls.log\" />");
+            Run();
+            Assert.Equal(3, Outputs().Length);
+            Assert.Contains("ERROR : could not get config info for : VerboseLog", File.ReadAllText(Path.Combine(m_dir, "xls.log")));
+        }
+
+        [Fact]
         public void HarmlessMistakesAreReported()
         {
             UseExternalMapping(Mapping("orders.xlsx", "Orders"));

@@ -88,9 +88,8 @@ namespace CommonUtilities
                     else
                         columnContent = drRow[columnName].ToString();
 
-                    // Values are wrapped in quotes without escaping, so a quote inside a value
-                    // breaks the field.
-                    stringBuilder.Append("\"" + columnContent + "\",");
+                    // Values are wrapped in quotes, and a quote inside a value is doubled.
+                    stringBuilder.Append("\"" + columnContent.Replace("\"", "\"\"") + "\",");
                 }
                 
                 stringBuilder.Append("\n");

@@ -93,8 +93,8 @@ namespace CommonUtilities
         //gets the contents of a file in as a string
         public static bool DownloadFileFromUrl(string sourceUrl, ref string urlContent)
         {
-            // Each chunk is decoded on its own, so a multi-byte UTF-8 character split across two
-            // reads is garbled.
+            // One decoder reads all chunks, so a multi-byte UTF-8 character split across two
+            // reads is kept whole.
             const int BUFFER_SIZE = 1024 * 100; //Read 100K at a time.
 
             bool documentExists = false;
@@ -123,12 +123,15 @@ namespace CommonUtilities
                         stringWriter = new StringWriter();
 
                         byte[] responseContent = new byte[BUFFER_SIZE];
+                        Decoder decoder = Encoding.UTF8.GetDecoder();
+                        char[] charContent = new char[Encoding.UTF8.GetMaxCharCount(BUFFER_SIZE)];
 
                         int bytesRead = 0;
                         do
                         {
                             bytesRead = responseStream.Read(responseContent, 0, responseContent.Length);
-                            stringWriter.Write(Encoding.UTF8.GetString(responseContent, 0, bytesRead));
+                            int charsRead = decoder.GetChars(responseContent, 0, bytesRead, charContent, 0, bytesRead == 0);
+                            stringWriter.Write(charContent, 0, charsRead);
                         } while (bytesRead > 0);
 
                         documentExists = true;
@@ -190,8 +193,8 @@ namespace CommonUtilities
 
             try
             {
-                // A missing file gives null content, and the resulting exception is swallowed
-                // below, so the upload silently does nothing.
+                // A missing file gives null content, and the resulting exception is passed on to
+                // the caller like a rejected upload.
                 byte[] fileContent = GetFileBytes(localFile);
 
                 request = WebRequest.Create(remoteLocation);
@@ -216,6 +219,7 @@ namespace CommonUtilities
             catch (Exception ex)
             {
                 string errorMessage = ex.Message;
+                throw;
             }
             finally
             {
@@ -228,7 +232,7 @@ namespace CommonUtilities
         }
 
         /// <summary>
-        /// Unlike the file overload, errors here propagate to the caller.
+        /// As with the file overload, errors here propagate to the caller.
         /// </summary>
         public static void UploadDocument(byte[] fileContent, string remoteFile)
         {

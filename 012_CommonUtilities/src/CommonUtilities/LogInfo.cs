@@ -72,22 +72,25 @@ namespace CommonUtilities
         //Write to log files.
         public static void LogMessage(string fileName, string message)
         {
-            try
+            // The shared writer is opened and closed on every call under the lock object, so
+            // concurrent calls take turns.
+            lock (locObject)
             {
-                // The shared writer is opened and closed on every call without taking the lock
-                // object, so concurrent calls can interfere.
-                OpenLogFile();
+                try
+                {
+                    OpenLogFile();
 
-                LogMessage("{0}:{1}:{2}:{3}", DateTime.Now.ToShortDateString(),
-                    DateTime.Now.ToShortTimeString(),
-                    fileName, message);
-            }
-            catch (Exception)
-            {
-            }
-            finally
-            {
-                closeLogFile();
+                    LogMessage("{0}:{1}:{2}:{3}", DateTime.Now.ToShortDateString(),
+                        DateTime.Now.ToShortTimeString(),
+                        fileName, message);
+                }
+                catch (Exception)
+                {
+                }
+                finally
+                {
+                    closeLogFile();
+                }
             }
         }
 
@@ -128,9 +131,9 @@ namespace CommonUtilities
             StreamWriter w = null;
             try
             {
-                // The path stays empty, so the file calls always throw and every message ends up
-                // in the event log path instead.
-                string logFilePath = string.Empty;
+                // A missing LogFilePath setting leaves an empty path, so the file calls throw and
+                // the message ends up in the event log path instead.
+                string logFilePath = ConfigurationManager.AppSettings["LogFilePath"] ?? string.Empty;
 
                 StringBuilder sb = new StringBuilder(message);
 

@@ -230,8 +230,7 @@ namespace CommonUtilities
             XmlNode newChildNode = null;
             try
             {
-                // A failure is logged and swallowed; the caller then gets null or a node that may
-                // not be attached.
+                // A failure is logged and passed on to the caller.
                 newChildNode = xmlNode.OwnerDocument.CreateNode(XmlNodeType.Element, name, nsURI);
                 newChildNode.InnerText = innerText;
                 xmlNode.AppendChild(newChildNode);
@@ -239,6 +238,7 @@ namespace CommonUtilities
             catch
             {
                 LogInfo.WriteLog("Error : failed to create node for " + name);
+                throw;
             }
 
             return newChildNode;
@@ -335,14 +335,15 @@ namespace CommonUtilities
 
                 if (value != null && value.Length > 0)
                 {
-                    // Only clears an existing nil flag when a value is given; the node text itself
-                    // is not written here.
+                    // An existing nil flag is cleared when a value is given.
                     XmlAttribute nilAttrib = node.Attributes["nil", schemaLocation];
                     if (nilAttrib != null)
                     {
                         nilAttrib.Value = "false";
                     }
                 }
+
+                node.InnerText = value;
             }
             catch (Exception oErr)
             {
