@@ -72,7 +72,7 @@ namespace XLS_to_XML
 
                 // Child sheets map into this row's node before it is inserted, so each child's
                 // root path resolves inside this row only.
-                PerformChildMappings(dataRow, nsmgr, mapping, insertNode, tables);
+                if (!PerformChildMappings(dataRow, nsmgr, mapping, insertNode, tables)) return false;
 
                 if (dataRows.Length != 1)
                 {
@@ -95,18 +95,18 @@ namespace XLS_to_XML
             return true;
         }
 
-        private static void PerformChildMappings(DataRow row, XmlNamespaceManager nsmgr, Mapping mapping, XmlNode contextNode, Dictionary<string, DataTable> tables)
+        private static bool PerformChildMappings(DataRow row, XmlNamespaceManager nsmgr, Mapping mapping, XmlNode contextNode, Dictionary<string, DataTable> tables)
         {
             if (mapping.ChildSheets != null)
             {
                 foreach (ChildSheet child in mapping.ChildSheets)
                 {
                     DataRow[] childRows = SelectChildRows(row, child, tables);
-                    // The result of the nested call is ignored, so a child mapping returning false
-                    // does not stop the parent.
-                    PerformMapping(childRows, nsmgr, child.Mapping, contextNode, tables);
+                    // A child mapping returning false fails the parent as well.
+                    if (!PerformMapping(childRows, nsmgr, child.Mapping, contextNode, tables)) return false;
                 }
             }
+            return true;
         }
 
         private static DataRow[] SelectChildRows(DataRow parentRow, ChildSheet childMapping, Dictionary<string, DataTable> tables)
@@ -312,9 +312,8 @@ namespace XLS_to_XML
             if (obj == null || obj.ToString().Trim().Length == 0) return value;
             if (obj.GetType() == typeof(System.Double))
             {
-                // ToString uses the current culture, so the decimal separator follows the
-                // machine's settings.
-                value = Convert.ToDouble(obj).ToString();
+                // The invariant culture gives the XML decimal point whatever the machine's settings.
+                value = Convert.ToDouble(obj).ToString(System.Globalization.CultureInfo.InvariantCulture);
             }
             else
             {

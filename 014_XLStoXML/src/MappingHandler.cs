@@ -175,16 +175,19 @@ namespace XLS_to_XML
 
                 settings.ValidationType = ValidationType.Schema;
 
-                Stream schemaStream = EmbeddedResourceAccess.GetEmbeddedResourceStream(@"Mapping.xsd");
+                using (Stream schemaStream = EmbeddedResourceAccess.GetEmbeddedResourceStream(@"Mapping.xsd"))
+                using (XmlReader schemaReader = XmlReader.Create(schemaStream))
+                {
+                    // The mapping file must use this target namespace, or the schema will not
+                    // apply to its elements.
+                    settings.Schemas.Add("http://www.norrevik.com/XLStoXML", schemaReader);
+                }
 
-                XmlReader schemaReader = XmlReader.Create(schemaStream);
-                // The mapping file must use this target namespace, or the schema will not apply to
-                // its elements.
-                settings.Schemas.Add("http://www.norrevik.com/XLStoXML", schemaReader);
-
-                XmlReader mappingReader = XmlReader.Create(File.OpenRead(externalMappingFile), settings);
-                
-                while (mappingReader.Read());
+                using (FileStream mappingStream = File.OpenRead(externalMappingFile))
+                using (XmlReader mappingReader = XmlReader.Create(mappingStream, settings))
+                {
+                    while (mappingReader.Read());
+                }
                 
                 return true;
             }

@@ -546,13 +546,15 @@ namespace XLS_to_XML
                 // Whitespace is preserved so the generated forms keep the template's formatting.
                 XML.PreserveWhitespace = true;
                 string xmlPath = Helper.GetFullFilePathFromAppDomain(xmlFileName);
-                XmlTextReader textReader = new XmlTextReader(xmlPath);
-                textReader.WhitespaceHandling = WhitespaceHandling.All;
-                // With no resolver, external DTDs and entities referenced by the template are not
-                // fetched.
-                textReader.XmlResolver = null;
+                using (XmlTextReader textReader = new XmlTextReader(xmlPath))
+                {
+                    textReader.WhitespaceHandling = WhitespaceHandling.All;
+                    // With no resolver, external DTDs and entities referenced by the template are
+                    // not fetched.
+                    textReader.XmlResolver = null;
 
-                XML.Load(textReader);
+                    XML.Load(textReader);
+                }
                 nsmgr = XmlUtil.BuildNamespaceManager( XML );
             }
             catch (Exception e)

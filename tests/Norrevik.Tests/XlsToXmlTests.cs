@@ -73,11 +73,19 @@ namespace Norrevik.Tests
         /// <summary>Runs the copy of XLS_to_XML.exe in dir, from dir, and gives what it printed.</summary>
         internal static string RunTool(string dir, params string[] args)
         {
+            return RunToolInCulture(dir, null, args);
+        }
+
+        /// <summary>As RunTool, with the tool's culture set by LC_ALL (e.g. de_DE.UTF-8) unless culture is null.</summary>
+        private static string RunToolInCulture(string dir, string culture, string[] args)
+        {
             var start = new ProcessStartInfo("mono", "XLS_to_XML.exe " + string.Join(" ", args.Select(a => "\"" + a + "\"")))
             {
                 WorkingDirectory = dir, UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true
             };
             start.EnvironmentVariables["MONO_IOMAP"] = "all";
+            if (culture != null)
+                start.EnvironmentVariables["LC_ALL"] = culture;
             using (Process process = Process.Start(start))
             {
                 string output = process.StandardOutput.ReadToEnd() + process.StandardError.ReadToEnd();
@@ -174,6 +182,16 @@ namespace Norrevik.Tests
         }
 
         [Fact]
+        public void DoubleCellKeepsTheDecimalPointUnderACommaCulture()
+        {
+            WriteXlsx(Path.Combine(m_dir, "qty.xlsx"), Sheet("Orders", new object[] { "OrderId", "Customer", "Date" }, new object[] { 1, "Alice", null }),
+                Sheet("Lines", new object[] { "OrderId", "Item", "Qty" }, new object[] { 1, "Pen", 2.5 }));
+            UseExternalMapping(Mapping("qty.xlsx", "Orders").Replace("xpath=\"my:Qty\" type=\"integer\"", "xpath=\"my:Qty\" type=\"double\""));
+            RunToolInCulture(m_dir, "de_DE.UTF-8", new string[0]);
+            Assert.Contains("<my:Item>Pen</my:Item><my:Qty>2.5</my:Qty>", Output("1_Alice.xml").OuterXml);
+        }
+
+        [Fact]
         public void LogFilePathSettingReceivesTheLogOfMissingSettings()
         {
             File.WriteAllText(Path.Combine(m_dir, "Mapping.xml"), Mapping("orders.xlsx", "Orders"));
@@ -251,7 +269,7 @@ namespace Norrevik.Tests
                             else if (v is DateTime)
                                 data.Append("<c" + at + " s=\"1\"><v>" + ((DateTime)v).ToOADate().ToString(CultureInfo.InvariantCulture) + "</v></c>");
                             else if (v != null)
-                                data.Append("<c" + at + "><v>" + v + "</v></c>");
+                                data.Append("<c" + at + "><v>" + Convert.ToString(v, CultureInfo.InvariantCulture) + "</v></c>");
                         }
                         data.Append("</row>");
                     }
