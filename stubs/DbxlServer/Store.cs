@@ -94,7 +94,7 @@ namespace DbxlServer
                 case "GetDocumentTypeSummariesByGroup":
                     if ((string)a[0] != DefaultDomain.ID.ToString())
                         throw new DbxlError("DomainNotFound", "Domain {0} does not exist.", a[0]);
-                    return Ok((object)_types.Values.Where(t => (t.Info.DomainId ?? 0).ToString() == (string)a[0]).OrderBy(t => t.Info.ID)
+                    return Ok((object)_types.Values.OrderBy(t => t.Info.ID)
                         .Select(t => new DocumentTypeSummaryInfo { ID = t.Info.ID, Name = t.Info.Name }).ToArray());
                 case "QueryDocuments": return Ok((object)QueryDocuments(FindType(a[0]), (string)a[1], (IndexQueryInfo)a[2]));
                 case "QueryDocumentsNodeSet": return Ok(QueryNodeSet((string)a[0]));
