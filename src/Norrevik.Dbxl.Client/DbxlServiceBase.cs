@@ -155,8 +155,7 @@ namespace Norrevik.Dbxl.Client
 					var cache = DbxlCredentials.Cache;
 					if (cache != null)
 						Credentials = cache;
-					var result = base.Invoke(methodName, parameters);
-					return result;
+					return base.Invoke(methodName, parameters);
 				}
 				catch (WebException ex)
 				{
