@@ -121,7 +121,6 @@ namespace Norrevik.Dbxl.Client
 					DeleteObject ( credui_info.hbmBanner );
 				}
 			}
-			NetworkCredential cred;
 			if ( authenticationType == "Basic" )
 			{
 				// remove the server and domain to pass only the username on basic authentication type
@@ -130,7 +129,7 @@ namespace Norrevik.Dbxl.Client
 					username = username.Substring(username.IndexOf("\\") + 1);
 				}
 			}
-			cred = new NetworkCredential ( username, password );
+			NetworkCredential cred = new NetworkCredential ( username, password );
 			
 			// Create a credential cache and store it in the credentials
 			var newCache = new CredentialCache ();
