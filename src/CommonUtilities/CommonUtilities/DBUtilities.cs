@@ -48,26 +48,25 @@ namespace CommonUtilities
 		//Returns: SQLCommand
         public static SqlCommand CreateSQLCommand(String command, SqlConnection sqlConnection)
         {
-            SqlCommand descUpdateCommand;
-            SqlConnection isqlConnection = null;
+            SqlConnection connection = null;
 
 			if (sqlConnection == null)
 			{
 				// With no connection given, a new open one is made that the caller must close
 				// through the command.
-				isqlConnection = CreateConnection();
+				connection = CreateConnection();
 			}
 			else
 			{
-				isqlConnection = sqlConnection;
+				connection = sqlConnection;
 			}
 
-            descUpdateCommand = new SqlCommand(command, isqlConnection);
+            SqlCommand sqlCommand = new SqlCommand(command, connection);
             // This overload always treats the text as a stored procedure name, unlike the
             // single-argument overload which keeps text.
-            descUpdateCommand.CommandType = CommandType.StoredProcedure;
+            sqlCommand.CommandType = CommandType.StoredProcedure;
 
-            return descUpdateCommand;
+            return sqlCommand;
         }
 
 		//Description: Creates a SQLCommand given the Command ane overloads database Connection
@@ -76,11 +75,10 @@ namespace CommonUtilities
 		//Returns: SQLCommand
 		public static SqlCommand CreateSQLCommand(String command)
 		{
-            SqlCommand descUpdateCommand;
-            SqlConnection isqlConnection = CreateConnection();
+            SqlConnection connection = CreateConnection();
 
-            descUpdateCommand = new SqlCommand(command, isqlConnection);
-            return descUpdateCommand;
+            SqlCommand sqlCommand = new SqlCommand(command, connection);
+            return sqlCommand;
 		}
 
 		//Description: Creates a SQLCommand given the Command and the Database Connection
@@ -88,13 +86,12 @@ namespace CommonUtilities
 		//Returns: SQLCommand
         public static SqlCommand CreateSQLCommand(String command, CommandType type)
         {
-            SqlCommand descUpdateCommand;
-            SqlConnection isqlConnection = CreateConnection();
+            SqlConnection connection = CreateConnection();
 
-            descUpdateCommand = new SqlCommand(command, isqlConnection);
-            descUpdateCommand.CommandType = type;
+            SqlCommand sqlCommand = new SqlCommand(command, connection);
+            sqlCommand.CommandType = type;
 
-            return descUpdateCommand;
+            return sqlCommand;
         }
 
 		//Description: Clears the SqlCommand object
