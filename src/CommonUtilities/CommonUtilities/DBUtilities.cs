@@ -109,8 +109,7 @@ namespace CommonUtilities
 		public static SqlParameter AddParam(SqlCommand sqlCommand, string parameterName, 
 			SqlDbType dbType, int size, ParameterDirection direction, Object value)
 		{
-			SqlParameter param = null;
-			param = sqlCommand.CreateParameter();
+			SqlParameter param = sqlCommand.CreateParameter();
 			param.ParameterName = parameterName;
 			param.SqlDbType = dbType;
 			
