@@ -19,7 +19,6 @@ namespace CommonUtilities
             if (dataTable == null)
                 throw new Exception("Given DataTable is empty");                
 
-            DataColumnCollection dcCol = dataTable.Columns;
             DataRowCollection drCollection = dataTable.Rows;
                       
             sb.Append("Total Number of Rows in this table are " + drCollection.Count.ToString() + "\n\n");
