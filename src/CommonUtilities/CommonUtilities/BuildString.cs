@@ -23,34 +23,34 @@ namespace CommonUtilities
                       
             sb.Append("Total Number of Rows in this table are " + drCollection.Count.ToString() + "\n\n");
             
-            ArrayList ColumnNames = new ArrayList();
+            ArrayList columnNames = new ArrayList();
 
             string title = string.Empty;
             string columnType = string.Empty;
 
             // Each row of columns must hold "title" and "columnType"; titles must match column
             // names in the data table.
-            foreach (DataRow dcRow in columns)
+            foreach (DataRow columnRow in columns)
             {
-                title = dcRow["title"].ToString();
-                columnType = dcRow["columnType"].ToString();
+                title = columnRow["title"].ToString();
+                columnType = columnRow["columnType"].ToString();
 
                 //Only ReportColumns and BoundColumns are supposed to be included in the report
                 if (columnType == "BoundColumn" || columnType == "ReportColumn")
                 {
-                    ColumnNames.Add(title);
+                    columnNames.Add(title);
                 }
             }
 
-            for (int i = 0; i < ColumnNames.Count; i++)
+            for (int i = 0; i < columnNames.Count; i++)
             {
                 // Every header ends with a comma, so each line has a trailing empty field; titles
                 // are not quoted.
-                sb.Append(ColumnNames[i].ToString() + ",");
+                sb.Append(columnNames[i].ToString() + ",");
             }
 
             sb.Append("\n");
-            PopulateReportWithData(drCollection, ColumnNames, sb);
+            PopulateReportWithData(drCollection, columnNames, sb);
             sb.Append("\n\n\n\n\n");
             
             return sb;
