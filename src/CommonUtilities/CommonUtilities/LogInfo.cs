@@ -9,7 +9,7 @@ namespace CommonUtilities
     public class LogInfo
     {
         private static EventLog eventLog = null;
-        private static Object locObject = new Object();
+        private static Object lockObject = new Object();
         private static StreamWriter sw = null;
 
         public LogInfo()
@@ -74,7 +74,7 @@ namespace CommonUtilities
         {
             // The shared writer is opened and closed on every call under the lock object, so
             // concurrent calls take turns.
-            lock (locObject)
+            lock (lockObject)
             {
                 try
                 {
