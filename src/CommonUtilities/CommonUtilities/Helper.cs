@@ -65,9 +65,8 @@ namespace CommonUtilities
         {
             if (url.EndsWith("/"))
             {
-                string inputWithRemovedSlash;
                 // Only one trailing slash is removed; "a//" becomes "a/".
-                inputWithRemovedSlash = url.Substring(0, (url.Length - 1));
+                string inputWithRemovedSlash = url.Substring(0, (url.Length - 1));
                 return inputWithRemovedSlash;
             }
 
