@@ -31,7 +31,7 @@ namespace Norrevik.DocumentDeployer
         Dictionary<string, string> dynamicVariables = new Dictionary<string, string>();
 
         int ArgsIndex = 0;
-        string logImporter = string.Empty;
+        string importLogPath = string.Empty;
         bool dumpVariables = false;
         while (ArgsIndex < argList.Count)
         {
@@ -58,7 +58,7 @@ namespace Norrevik.DocumentDeployer
               throw new DeployerCoreException(Constants.ImportLogBadArgumentError, arg);
             }
 
-            logImporter = splitParts[1];
+            importLogPath = splitParts[1];
             argList.RemoveAt(ArgsIndex);
           }
           else if (arg.StartsWith(Constants.DynamicArgumentPrefix))
@@ -105,7 +105,7 @@ namespace Norrevik.DocumentDeployer
         }
 
         Scenario scenario = new Scenario(new Instantiator(Constants.DefaultConfigurationFilename), argList[0],
-          dynamicVariables, logImporter);
+          dynamicVariables, importLogPath);
 
         // If the user specified a run, execute it.
         if (argList.Count == 2)
