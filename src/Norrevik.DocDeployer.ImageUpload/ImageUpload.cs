@@ -234,7 +234,7 @@ namespace Norrevik.DocDeployer.ImageUpload
             return result;
         }
 
-        private XmlDocument CreateImageXml(string dbxlUrl, string path, int docId, string[] tags)
+        private XmlDocument CreateImageXml(string dbxlUrl, string fileName, int docId, string[] tags)
         {
             XmlDocument qdImage = new XmlDocument();
             qdImage.LoadXml(c_imageXml);
@@ -243,13 +243,13 @@ namespace Norrevik.DocDeployer.ImageUpload
             qRulesLinkAttr.InnerText = string.Format("{0}Documents/{1}/{1}.xml?cmd=file", dbxlUrl, docId);
 
             XmlNode qRulesFilenameAttr = qdImage.SelectSingleNode("//@*[local-name() = 'qRulesFilename']");
-            qRulesFilenameAttr.InnerText = path;
+            qRulesFilenameAttr.InnerText = fileName;
 
             XmlNode qdFileDocIdAttr = qdImage.SelectSingleNode("//@*[local-name() = 'qdFileDocId']");
             qdFileDocIdAttr.InnerText = docId.ToString();
 
             XmlNode titleNode = qdImage.SelectSingleNode("//*[local-name() = 'Title']");
-            titleNode.InnerText = path;
+            titleNode.InnerText = fileName;
 
             // Empty folder names are skipped, so no empty Tag element is written.
             if (tags != null && tags.Length != 0)
