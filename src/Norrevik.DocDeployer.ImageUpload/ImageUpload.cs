@@ -292,13 +292,13 @@ namespace Norrevik.DocDeployer.ImageUpload
             XmlNode fileNode = qdFile.SelectSingleNode("//*[local-name() = 'File']");
             fileNode.InnerText = fileBase64;
 
-            long dom;
+            long parsedDomainId;
             // DomainId stays empty unless the value parses as a positive whole number; "0", "-1",
             // blanks and text all leave it empty.
-            if (long.TryParse(domainId, out dom) && dom > 0)
+            if (long.TryParse(domainId, out parsedDomainId) && parsedDomainId > 0)
             {
-                XmlNode domNode = qdFile.SelectSingleNode("//*[local-name() = 'DomainId']");
-                domNode.InnerText = dom.ToString();
+                XmlNode domainIdNode = qdFile.SelectSingleNode("//*[local-name() = 'DomainId']");
+                domainIdNode.InnerText = parsedDomainId.ToString();
             }
 
             return qdFile;
