@@ -230,8 +230,7 @@ namespace Norrevik.DocDeployer.ImageUpload
                 throw new DeployerCoreException("Error occurred uploading file with path '{0}'.", fileInfo.FilePath);
             }
 
-            XmlNode result = MakeReturnNode();
-            return result;
+            return MakeReturnNode();
         }
 
         private XmlDocument CreateImageXml(string dbxlUrl, string fileName, int docId, string[] tags)
