@@ -86,8 +86,8 @@ namespace XLS_to_XML_Mapper
         protected override void OnStartup()
         {
             base.OnStartup();
-            Application = (Microsoft.Office.InfoPath.Application)(object)GetHostObject("Microsoft.Office.InfoPath.Application", "Application");
-            EventManager = (Microsoft.Office.InfoPath.EventManager)(object)GetHostObject("Microsoft.Office.InfoPath.EventManager", "EventManager");
+            Application = (Microsoft.Office.InfoPath.Application)GetHostObject("Microsoft.Office.InfoPath.Application", "Application");
+            EventManager = (Microsoft.Office.InfoPath.EventManager)GetHostObject("Microsoft.Office.InfoPath.EventManager", "EventManager");
         }
 
         [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
