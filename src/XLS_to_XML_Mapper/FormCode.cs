@@ -326,11 +326,11 @@ namespace XLS_to_XML_Mapper
             // document order, each followed by "/". For example, roots "a" and "b" give "a/b/";
             // empty roots are skipped.
             XPathNodeIterator xni = source.Select("ancestor-or-self::*/@root");
-            foreach (XPathNavigator test in xni)
+            foreach (XPathNavigator rootAttribute in xni)
             {
-                if (!test.Value.Equals(string.Empty))
+                if (!rootAttribute.Value.Equals(string.Empty))
                 {
-                    g_ParentPath = g_ParentPath + test.Value + "/";
+                    g_ParentPath = g_ParentPath + rootAttribute.Value + "/";
                 }
             }
         }
