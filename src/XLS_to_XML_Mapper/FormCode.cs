@@ -363,9 +363,9 @@ namespace XLS_to_XML_Mapper
                 docSampleData.Load(sampleDataDocPath);
 
                 // Load the main schema.
-                string schemaDco = tempRootFolder + GetPrimarySchemaFileNameFromManifest(docManifest);
+                string schemaDocPath = tempRootFolder + GetPrimarySchemaFileNameFromManifest(docManifest);
                 XmlDocument docSchema = new XmlDocument();
-                docSchema.Load(schemaDco);
+                docSchema.Load(schemaDocPath);
 
                 // Update the sample data and schema dom nodes.
                 if (docSampleData != null)
