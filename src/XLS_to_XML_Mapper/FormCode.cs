@@ -529,13 +529,13 @@ namespace XLS_to_XML_Mapper
                 docSampleData.LoadXml(sampleDataXml);
                 string rootNodeData = docSampleData.DocumentElement.OuterXml;
 
-                int lastGreaterThan = rootNodeData.LastIndexOf("</");
-                int firstGreaterThan = rootNodeData.LastIndexOf(">");
+                int closingTagStart = rootNodeData.LastIndexOf("</");
+                int closingTagEnd = rootNodeData.LastIndexOf(">");
                 // The root element's name is cut from its own closing tag: the text between the
                 // last "</" and the last ">". For "<my:myFields a='1'>...</my:myFields>" this
                 // yields "my:myFields", prefix included. A self-closing root has no "</", so the
                 // start index becomes -1 and the arithmetic no longer points at a name.
-                string rootNode = rootNodeData.Substring(lastGreaterThan + 2, firstGreaterThan - lastGreaterThan - 2);
+                string rootNode = rootNodeData.Substring(closingTagStart + 2, closingTagEnd - closingTagStart - 2);
 
                 // Part 1
                 XmlDocument docContainer = new XmlDocument();
