@@ -186,33 +186,33 @@ namespace XLS_to_XML_Mapper
             // for non-Mapping targets, so shorter records still work for Mapping nodes.
             String[] parts = newValue.Split(delim);
 
-            string nodetype = parts[0].ToString();
+            string nodeName = parts[0].ToString();
             string pathtags = parts[4].ToString();
             string[] pxpath = pathtags.Split("/".ToCharArray());
             pathtags = pxpath[pxpath.Length - 1];
             // A leaf of "n" is cleared to empty, so the pick is the parent path itself (or nothing
             // when the path ends in "folderTree").
-            if (nodetype == "n")
-                nodetype = "";
+            if (nodeName == "n")
+                nodeName = "";
             string newXP = "";
             if (pathtags.Equals("folderTree"))
             {
-                nodetype = nodetype.Replace("/", "");
-                newXP = nodetype.Replace("/", "");
+                nodeName = nodeName.Replace("/", "");
+                newXP = nodeName.Replace("/", "");
             }
             else
             {
-                newXP = pathtags + "/" + nodetype;
+                newXP = pathtags + "/" + nodeName;
             }
-            // Empty segments come from leading or doubled slashes. The loop reassigns nodetype
-            // there, but nodetype is not read after this point, so only the non-empty segments
+            // Empty segments come from leading or doubled slashes. The loop reassigns nodeName
+            // there, but nodeName is not read after this point, so only the non-empty segments
             // shape the XPath.
             for (int i = pxpath.Length - 2; i >= 0; i--)
             {
                 if (pxpath[i] != "")
                     newXP = pxpath[i] + "/" + newXP;
                 else
-                    nodetype = newXP;
+                    nodeName = newXP;
             }
             if (!string.IsNullOrEmpty(g_ParentPath))
             {
