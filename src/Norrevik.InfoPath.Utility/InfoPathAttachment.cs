@@ -183,8 +183,7 @@ namespace Norrevik.InfoPath.Utility
             // after the 32 header characters. Any characters after the body are ignored.
             int bodyCharSize = Base64EncodedLength((int)bodyByteSize);
 
-            byte[] rgBody;
-            rgBody = Convert.FromBase64String(InnerTextAttachment.Substring(headerCharSize, bodyCharSize));
+            byte[] rgBody = Convert.FromBase64String(InnerTextAttachment.Substring(headerCharSize, bodyCharSize));
 
             // This guards the copies below, which read FilenameCharLen * 2 + Filesize bytes.
             if (rgBody.Length < bodyByteSize)
