@@ -229,16 +229,16 @@ namespace Norrevik.MigrationTool.UI
         /// </summary>
         private bool ShouldEnableRunButton()
         {
-            if ((object)tabControl1.SelectedTab == (object)tabPage1)
+            if (tabControl1.SelectedTab == tabPage1)
             {
                 return (DocTypeIsSelected(comboBoxDocTypes));
             }
-            else if ((object)tabControl1.SelectedTab == (object)tabPage2)
+            else if (tabControl1.SelectedTab == tabPage2)
             {
                 return ((comboBoxLocalConfigurations.SelectedItem != null) &&
                     (((ListEntry<string>)comboBoxLocalConfigurations.SelectedItem).Tag != null));
             }
-            else if ((object)tabControl1.SelectedTab == (object)tabPage4)
+            else if (tabControl1.SelectedTab == tabPage4)
             {
                 return (listBoxScenarioRuns.SelectedIndex >= 0);
             }
@@ -841,14 +841,14 @@ namespace Norrevik.MigrationTool.UI
             SetUIState(UIState.Executing);
 
             BackgroundOperationBaseArguments arguments;
-            if ((object)tabControl1.SelectedTab == (object)tabPage1)
+            if (tabControl1.SelectedTab == tabPage1)
             {
                 ListEntry<Int32> docTypeEntry = (ListEntry<Int32>)comboBoxDocTypes.SelectedItem;
                 arguments = new BackgroundOperationExportArguments(DbxlUrl, docTypeEntry.Tag.ToString(), textBoxExportPath.Text,
                     docTypeEntry.DisplayValue, checkBoxSaveDocuments.Checked, checkBoxSaveMapping.Checked, checkBoxSaveTaxonomy.Checked,
                     checkBoxSaveWorkflow.Checked);
             }
-            else if ((object)tabControl1.SelectedTab == (object)tabPage2)
+            else if (tabControl1.SelectedTab == tabPage2)
             {
                 ListEntry<string> docType = comboBoxLocalConfigurations.SelectedItem as ListEntry<string>;
                 ListEntry<int> domainId = comboBoxDomainsImportTab.SelectedItem as ListEntry<int>;
