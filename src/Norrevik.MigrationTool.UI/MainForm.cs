@@ -337,8 +337,8 @@ namespace Norrevik.MigrationTool.UI
 
         private static string GetScenarioPath()
         {
-            string codeBase = Assembly.GetExecutingAssembly().Location;
-            return Path.Combine(Path.GetDirectoryName(codeBase), "Scenarios");
+            string assemblyLocation = Assembly.GetExecutingAssembly().Location;
+            return Path.Combine(Path.GetDirectoryName(assemblyLocation), "Scenarios");
         }
 
         #endregion
