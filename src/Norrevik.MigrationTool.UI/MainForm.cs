@@ -538,8 +538,7 @@ namespace Norrevik.MigrationTool.UI
         private static string GetLogFolderPath()
         {
             string applicationDataFolder = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
-            string logFolder = Path.Combine(applicationDataFolder, "MigrationToolLogs");
-            return logFolder;
+            return Path.Combine(applicationDataFolder, "MigrationToolLogs");
         }
 
         #endregion
@@ -1106,14 +1105,13 @@ namespace Norrevik.MigrationTool.UI
             Dictionary<string, string> presetValues = LoadVariablePresets(scenarioPath);
 
             Dictionary<string, string> dictionary = new Dictionary<string, string>();
-            Instantiator instantiator = _instantiator;
             if (!string.IsNullOrEmpty(DbxlUrl))
             {
-                instantiator.Configuration.DbxlRoot = DbxlUrl;
+                _instantiator.Configuration.DbxlRoot = DbxlUrl;
             }
 
             // Built only to read the run names and variable defaults. No run is executed here.
-            Scenario scenario = new Scenario(instantiator, scenarioPath, dictionary, string.Empty);
+            Scenario scenario = new Scenario(_instantiator, scenarioPath, dictionary, string.Empty);
 
             listBoxScenarioRuns.Items.Clear();
             foreach (string run in scenario.GetRuns())
