@@ -276,7 +276,7 @@ namespace Norrevik.MigrationTool.UI
 
             // -1 is the "Select..." sentinel in both the domain lists and the import-domain list.
             // 0 ("(No Domain)") counts as selected.
-            return ((entry != null) && (entry.Tag != (-1)));
+            return ((entry != null) && (entry.Tag != MigrationConstants.SelectDomainIndex));
         }
 
         #endregion
@@ -767,7 +767,7 @@ namespace Norrevik.MigrationTool.UI
         {
             // Sentinels: -1 means nothing is chosen yet (DomainIsSelected rejects it), and 0 means
             // "(No Domain)". Real domain IDs come from the server rows.
-            domainDropdown.Items.Add(new ListEntry<int>(-1, "Select..."));
+            domainDropdown.Items.Add(new ListEntry<int>(MigrationConstants.SelectDomainIndex, "Select..."));
             domainDropdown.Items.Add(new ListEntry<Int32>(0, "(No Domain)"));
             foreach (XmlNode node in domainXmlNodes)
             {
@@ -1400,7 +1400,7 @@ namespace Norrevik.MigrationTool.UI
                 if (domainExportDirectories.Length != 0)
                 {
                     comboBoxImportDomains.Enabled = true;
-                    comboBoxImportDomains.Items.Add(new ListEntry<int>(-1, "Select a domain..."));
+                    comboBoxImportDomains.Items.Add(new ListEntry<int>(MigrationConstants.SelectDomainIndex, "Select a domain..."));
                     for (int i = 0; i < domainExportDirectories.Length; i++)
                     {
                         comboBoxImportDomains.Items.Add(new ListEntry<int>(i, domainExportDirectories[i].Name));
