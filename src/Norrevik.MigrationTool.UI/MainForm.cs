@@ -849,12 +849,12 @@ namespace Norrevik.MigrationTool.UI
             }
             else if (tabControl1.SelectedTab == tabPage2)
             {
-                ListEntry<string> docType = comboBoxLocalConfigurations.SelectedItem as ListEntry<string>;
-                ListEntry<int> domainId = comboBoxDomainsImportTab.SelectedItem as ListEntry<int>;
+                ListEntry<string> docTypeEntry = comboBoxLocalConfigurations.SelectedItem as ListEntry<string>;
+                ListEntry<int> domainEntry = comboBoxDomainsImportTab.SelectedItem as ListEntry<int>;
                 // When no domain item is chosen, "0" is passed, which matches the "(No Domain)"
                 // entry.
-                arguments = new BackgroundOperationImportArguments(DbxlUrl, docType != null ? docType.Tag : null,
-                    domainId != null ? domainId.Tag.ToString() : "0", textBoxImportPath.Text, checkBoxImportDocuments.Checked,
+                arguments = new BackgroundOperationImportArguments(DbxlUrl, docTypeEntry != null ? docTypeEntry.Tag : null,
+                    domainEntry != null ? domainEntry.Tag.ToString() : "0", textBoxImportPath.Text, checkBoxImportDocuments.Checked,
                     checkBoxImportMapping.Checked, checkBoxImportTaxonomy.Checked, checkBoxImportWorkflow.Checked,
                     textBoxDatabaseServer.Text, textBoxInitialCatalog.Text, textBoxSharePointUrls.Text);
 
