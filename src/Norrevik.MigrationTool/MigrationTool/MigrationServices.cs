@@ -527,11 +527,11 @@ namespace Norrevik.MigrationTool
 
                     // if there is a key, collect it in the key record 
                     // (it should always have a key unless it was uploaded before the key crc stuff was added)
-                    string typeName;
-                    string keyValue = KeyRecord.GetKeyFromDocIdNode(docIdNode, out typeName);
+                    string clientDateTime;
+                    string keyValue = KeyRecord.GetKeyFromDocIdNode(docIdNode, out clientDateTime);
                     if (keyValue != null)
                     {
-                        KeyRecord.SetKeyRecord(keyRecordDoc, docid, keyValue, typeName);
+                        KeyRecord.SetKeyRecord(keyRecordDoc, docid, keyValue, clientDateTime);
                         KeyRecord.SaveKeyRecordDoc(keyRecordDoc, folderPath);
                     }
                 }
@@ -969,12 +969,12 @@ namespace Norrevik.MigrationTool
 				
                 // look up the key if there is one, and then send the docid to the server
                 int imageid;
-                string typeName = null;
+                string clientDateTime = null;
                 string keystring= null;
 
                 if (int.TryParse(fileName, out imageid))
                 {
-                    keystring = KeyRecord.GetKeyForDocument(keyRecordDoc, imageid, out typeName);
+                    keystring = KeyRecord.GetKeyForDocument(keyRecordDoc, imageid, out clientDateTime);
                 }
 
                 // Call the WebService
@@ -985,7 +985,7 @@ namespace Norrevik.MigrationTool
                     {
                         newDocId = objectModel.AddDocumentWithKey(
                             docTypeName, sampleDoc.OuterXml, createdBy, createdOn, modifiedOn,
-                            keystring, typeName);
+                            keystring, clientDateTime);
                     }
                     else
                     {
