@@ -506,20 +506,20 @@ namespace Norrevik.MigrationTool
                     break;
                 }
 
-                string node = docIdNode.InnerText;
-                string documentPath = Path.Combine(folderPath, node + ".xml");
+                string docIdText = docIdNode.InnerText;
+                string documentPath = Path.Combine(folderPath, docIdText + ".xml");
 
                 if (resumeMode && File.Exists(documentPath))
                 {
-                    objectModel.LogLine(string.Format("Document {0} already exists at location {1}, skipping", node, documentPath), LoggingLevel.Verbose3);
+                    objectModel.LogLine(string.Format("Document {0} already exists at location {1}, skipping", docIdText, documentPath), LoggingLevel.Verbose3);
                     continue;
                 }
 
-                LogDownloadingDocument(objectModel, node);
+                LogDownloadingDocument(objectModel, docIdText);
 
                 string createdBy, createdOn, modifiedOn;
             
-                int docid = int.Parse(node);
+                int docid = int.Parse(docIdText);
                 XmlNode rawPage;
                 try
                 {
@@ -539,7 +539,7 @@ namespace Norrevik.MigrationTool
                 {
                     if (skipErrorsMode)
                     {
-                        objectModel.LogLine(string.Format("Failed to get document with docid={0}, ignoring exception ({1})", node, dce.Message), LoggingLevel.Verbose2);
+                        objectModel.LogLine(string.Format("Failed to get document with docid={0}, ignoring exception ({1})", docIdText, dce.Message), LoggingLevel.Verbose2);
                         continue;
                     }
                     throw;
@@ -557,7 +557,7 @@ namespace Norrevik.MigrationTool
                 finalPage.Save(documentPath);
 
                 XmlNode returnDocument = returnNode.OwnerDocument.CreateElement("DownloadedDocument");
-                returnDocument.InnerText = node;
+                returnDocument.InnerText = docIdText;
                 returnNode.AppendChild(returnDocument);
                 objectModel.LogLine(string.Format("Saved document to '{0}'", documentPath), LoggingLevel.Verbose3);
             }
