@@ -968,13 +968,13 @@ namespace Norrevik.MigrationTool
 			    }
 				
                 // look up the key if there is one, and then send the docid to the server
-                int imageid;
+                int oldDocId;
                 string clientDateTime = null;
                 string keystring= null;
 
-                if (int.TryParse(fileName, out imageid))
+                if (int.TryParse(fileName, out oldDocId))
                 {
-                    keystring = KeyRecord.GetKeyForDocument(keyRecordDoc, imageid, out clientDateTime);
+                    keystring = KeyRecord.GetKeyForDocument(keyRecordDoc, oldDocId, out clientDateTime);
                 }
 
                 // Call the WebService
