@@ -1259,8 +1259,8 @@ namespace Norrevik.MigrationTool
                 string createdBy, createdOn, modifiedOn;
                 XmlDocument xmlDoc = new XmlDocument();
 
-                XmlNode go = objectModel.GetDocument(int.Parse(docid), out createdBy, out createdOn, out modifiedOn);
-                xmlDoc.LoadXml(go.OuterXml);
+                XmlNode document = objectModel.GetDocument(int.Parse(docid), out createdBy, out createdOn, out modifiedOn);
+                xmlDoc.LoadXml(document.OuterXml);
 
                 RemapDocumentTypeRemapPath[] remapPaths = ConstructRemapObjectList(targetDocumentXPaths);
 
