@@ -1850,11 +1850,11 @@ namespace Norrevik.MigrationTool
 
             // Get the domain ID, if there is one, and the current image ID if there is one
             XmlNode domainIdNode = docTypeNode.SelectSingleNode("s0:DomainId", namespaceManager);
-            long value;
+            long parsedDomainId;
             long? domainId= null;
-            if (domainIdNode != null && long.TryParse(domainIdNode.InnerText, out value))
+            if (domainIdNode != null && long.TryParse(domainIdNode.InnerText, out parsedDomainId))
             {
-                domainId= value;
+                domainId= parsedDomainId;
             }
 
             XmlNode iconNode = docTypeNode.SelectSingleNode("s0:IconId", namespaceManager);
@@ -1862,11 +1862,11 @@ namespace Norrevik.MigrationTool
             {
                 throw new DeployerCoreException("Your version of DBXL does not support doctype icons.");
             }
-            long value2;
+            long parsedImageId;
             long? currentImageId= null;
-            if (long.TryParse(iconNode.InnerText, out value2))
+            if (long.TryParse(iconNode.InnerText, out parsedImageId))
             {
-                currentImageId= value2;
+                currentImageId= parsedImageId;
             }
 
             // Set up to add the new image
