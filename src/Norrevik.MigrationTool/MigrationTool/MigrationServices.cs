@@ -1548,9 +1548,9 @@ namespace Norrevik.MigrationTool
                     XmlDocument sampleDoc = new XmlDocument();
                     sampleDoc.Load(documentPath);
 
-                    XmlNamespaceManager catMgr = BuildNamespaceManager(sampleDoc);
+                    XmlNamespaceManager nsMgr = BuildNamespaceManager(sampleDoc);
 
-                    XmlNodeList items = sampleDoc.SelectNodes(fieldXPath, catMgr);
+                    XmlNodeList items = sampleDoc.SelectNodes(fieldXPath, nsMgr);
                     if (items.Count > 0) 
                     {
                         foreach (XmlNode item in items)
