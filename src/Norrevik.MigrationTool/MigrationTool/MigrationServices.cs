@@ -157,7 +157,7 @@ namespace Norrevik.MigrationTool
 			ndSTarget.ReplaceChild(newNode, ndTarget.SelectSingleNode(strTargetParentXPath, nsManager));
 		}
 
-	    private static string GetDocumentDeployerUrl(IDeployerObjectModel objectModel)
+	    private static string GetDocumentServiceUrl(IDeployerObjectModel objectModel)
 	    {
 	        return objectModel.ResolveXPath("$DBXLUrl") + "/DbxlDocumentService.asmx";
 	    }
@@ -168,7 +168,7 @@ namespace Norrevik.MigrationTool
 		{
 			string soapBody = string.Format(SoapBodyGetDocumentType, System.Security.SecurityElement.Escape(docType));
 
-			HttpWebRequest request = GetSoapWebRequest(GetDocumentDeployerUrl(objectModel), WebMethodNameGetDocumentType, soapBody, credentials);
+			HttpWebRequest request = GetSoapWebRequest(GetDocumentServiceUrl(objectModel), WebMethodNameGetDocumentType, soapBody, credentials);
 		    request.Timeout = _webserviceTimeout;
             
 			WebResponse response = request.GetResponse();
@@ -321,7 +321,7 @@ namespace Norrevik.MigrationTool
                 {
                     //Credentials will be returned, or the operation will throw an exception.
                     ICredentials credentials = objectModel.GetCredentials(
-                        new Uri(GetDocumentDeployerUrl(objectModel)), objectModel.GetAuthenticationType(wr));
+                        new Uri(GetDocumentServiceUrl(objectModel)), objectModel.GetAuthenticationType(wr));
                     SaveMapping(mappingDocument, credentials, objectModel);
                 }
                 else 
@@ -335,7 +335,7 @@ namespace Norrevik.MigrationTool
         {
             string soapBody = mappingDocument.DocumentElement.OuterXml;
 
-            HttpWebRequest request = GetSoapWebRequest(GetDocumentDeployerUrl(objectModel), WebMethodNameSetDocumentType, soapBody, credentials);
+            HttpWebRequest request = GetSoapWebRequest(GetDocumentServiceUrl(objectModel), WebMethodNameSetDocumentType, soapBody, credentials);
             request.Timeout= _webserviceTimeout;
             
             WebResponse response= request.GetResponse();
@@ -436,7 +436,7 @@ namespace Norrevik.MigrationTool
                 if (webResponse != null && webResponse.StatusCode.Equals(HttpStatusCode.Unauthorized))
                 {
                     //Credentials will be returned, or the operation will throw an exception.
-                    ICredentials credentials = objectModel.GetCredentials(new Uri(GetDocumentDeployerUrl(objectModel)), objectModel.GetAuthenticationType(webResponse));
+                    ICredentials credentials = objectModel.GetCredentials(new Uri(GetDocumentServiceUrl(objectModel)), objectModel.GetAuthenticationType(webResponse));
                     return GetMapping(docTypeName, credentials, objectModel);
                 }
                 else
