@@ -27,9 +27,9 @@ namespace Norrevik.CabLibWrapper
 		private static string ExtractCabLibAssembly(string cablibName)
 		{
 			string thisAssemblyPath = Assembly.GetExecutingAssembly().Location;
-			string foilerPath = Path.GetDirectoryName(thisAssemblyPath);
+			string folderPath = Path.GetDirectoryName(thisAssemblyPath);
 			string savePath = null;
-			savePath = Path.Combine(foilerPath, cablibName + ".dll.delayload");
+			savePath = Path.Combine(folderPath, cablibName + ".dll.delayload");
 			// An existing file is reused as is, so a stale or partial copy on disk is never
 			// replaced.
 			if (!File.Exists(savePath))
