@@ -28,14 +28,12 @@ namespace Norrevik.CabLibWrapper
 		{
 			string thisAssemblyPath = Assembly.GetExecutingAssembly().Location;
 			string folderPath = Path.GetDirectoryName(thisAssemblyPath);
-			string savePath = null;
-			savePath = Path.Combine(folderPath, cablibName + ".dll.delayload");
+			string savePath = Path.Combine(folderPath, cablibName + ".dll.delayload");
 			// An existing file is reused as is, so a stale or partial copy on disk is never
 			// replaced.
 			if (!File.Exists(savePath))
 			{
-				byte[] cablibBytes = null;
-				cablibBytes = LoadEmbeddedResourceBytes(cablibName + ".dll.delayload");
+				byte[] cablibBytes = LoadEmbeddedResourceBytes(cablibName + ".dll.delayload");
 				File.WriteAllBytes(savePath, cablibBytes);
 			}
 			return savePath;
