@@ -32,7 +32,7 @@ namespace XLS_to_XML
             else
             {
                 followingSibling = root;
-                insertNode = (XmlNode)root.Clone();
+                insertNode = root.Clone();
             }
 
 
@@ -82,7 +82,7 @@ namespace XLS_to_XML
                     followingSibling = insertNode;
                     // Clone the untouched template, not the filled node, so values from this row
                     // never carry into the next.
-                    insertNode = (XmlNode)root.Clone();
+                    insertNode = root.Clone();
                 }
             }
 
