@@ -44,10 +44,8 @@ namespace XLS_to_XML
                 {
                     string xpath = element.xpath;
 
-                    string name = element.name;
                     if (xpath == null || xpath.Trim().Length == 0) continue;
 
-                    bool success;
                     string value = String.Empty;
                     if (element.specialvalue)
                     {
@@ -64,7 +62,7 @@ namespace XLS_to_XML
                     XmlNodeList xmlNodeList = insertNode.SelectNodes(xpath, nsmgr);
                     foreach (System.Xml.XmlNode xmlNode in xmlNodeList)
                     {
-                       success = XmlUtil.SetNode(xmlNode, value, element.nillable, nsmgr);
+                       bool success = XmlUtil.SetNode(xmlNode, value, element.nillable, nsmgr);
                        if (!success) return false;
                     }
                 }
