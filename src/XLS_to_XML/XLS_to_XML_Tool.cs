@@ -609,16 +609,16 @@ namespace XLS_to_XML
         }
 
         private static XmlDocument CreateXMLFile(DataRow dataRow, XmlDocument baseDoc, 
-            MappingDefinition nvc, XmlNamespaceManager nsmgr, Dictionary<string, 
+            MappingDefinition mappingDef, XmlNamespaceManager nsmgr, Dictionary<string, 
             DataTable> tables, ArrayList existingFilesList)
         {
-            // This only reports the missing mapping. The next line still dereferences nvc.
-            if (nvc == null || nvc.Mapping == null)
+            // This only reports the missing mapping. The next line still dereferences mappingDef.
+            if (mappingDef == null || mappingDef.Mapping == null)
             {
                 Console.WriteLine("ERROR : Information regarding Xpaths is not specified.");
             }
 
-            Mapping mapping = nvc.Mapping;
+            Mapping mapping = mappingDef.Mapping;
             
             // Works on a clone so the shared template stays unchanged for the next row.
             XmlDocument xmlDoc = ((baseDoc.Clone() as XmlDocument));
@@ -629,10 +629,10 @@ namespace XLS_to_XML
                 return null;
             }
 
-            string fileName = GetFileNameForKey(dataRow, nvc);
+            string fileName = GetFileNameForKey(dataRow, mappingDef);
 
             // create full path and file name
-            string localPath = nvc.GeneralSettings.OutputDirectoryPath;
+            string localPath = mappingDef.GeneralSettings.OutputDirectoryPath;
             if (CheckForLocalDirectoryExistence(localPath))
             {
                 if (!Directory.Exists(localPath))
