@@ -238,7 +238,7 @@ namespace XLS_to_XML
 
                     // endingRow is inclusive. With LastRow 8, row 8 is processed and the loop
                     // stops when it reaches row 9.
-                    if (endingRow != null && currentRow > endingRow.GetValueOrDefault() && endingRow != null)
+                    if (endingRow != null && currentRow > endingRow.GetValueOrDefault())
                     {
                         const bool IsVerbose = false;
                         PrintMessage(string.Format("Reached specified last row at row {0}.  Stopping.", endingRow), IsVerbose);
@@ -621,7 +621,7 @@ namespace XLS_to_XML
             Mapping mapping = mappingDef.Mapping;
             
             // Works on a clone so the shared template stays unchanged for the next row.
-            XmlDocument xmlDoc = ((baseDoc.Clone() as XmlDocument));
+            XmlDocument xmlDoc = baseDoc.Clone() as XmlDocument;
 
             if (!MappingExecutor.PerformMapping(new DataRow[] { dataRow }, nsmgr, mapping, xmlDoc, tables))
             {
