@@ -240,8 +240,7 @@ namespace XLS_to_XML
                     // stops when it reaches row 9.
                     if (endingRow != null && currentRow > endingRow.GetValueOrDefault())
                     {
-                        const bool IsVerbose = false;
-                        PrintMessage(string.Format("Reached specified last row at row {0}.  Stopping.", endingRow), IsVerbose);
+                        PrintMessage(string.Format("Reached specified last row at row {0}.  Stopping.", endingRow), false);
                         break;
                     }
 
@@ -706,7 +705,6 @@ namespace XLS_to_XML
         public static IndexQueryInfo GetIndexInfoForKey(DataRow dataRow,
             MappingDefinition mapping, ref string docXpath)
         {
-            IndexQueryInfo indexQueryInfo = null;
             ArrayList indexCompareList = new ArrayList();
             ArrayList constraintValuesList = new ArrayList();
 
@@ -740,7 +738,7 @@ namespace XLS_to_XML
                 return null;
             }
 
-            indexQueryInfo = new IndexQueryInfo();
+            IndexQueryInfo indexQueryInfo = new IndexQueryInfo();
             indexQueryInfo.CompareList = new IndexCompareInfo[indexCompareList.Count];     
 
             for (int indexCounter = 0; indexCounter < indexCompareList.Count; indexCounter++)
