@@ -85,10 +85,10 @@ namespace XLS_to_XML {
             return true;
         }
         private static string BuildIndexNameList(IndexQueryInfo indexQueryInfo) {
-            return string.Join(", ", indexQueryInfo.CompareList.Select(i => i.IndexName).ToArray());
+            return string.Join(XlsXmlConstants.CommaSeparator, indexQueryInfo.CompareList.Select(i => i.IndexName).ToArray());
         }
         private static string BuildDocIdList(DocumentInfo[] docInfos) {
-            return string.Join(", ", docInfos.Select(i => i.DocID.ToString()).ToArray());
+            return string.Join(XlsXmlConstants.CommaSeparator, docInfos.Select(i => i.DocID.ToString()).ToArray());
         }
         #endregion
 
