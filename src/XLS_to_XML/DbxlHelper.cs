@@ -94,7 +94,6 @@ namespace XLS_to_XML {
 
         #region Error reporting
         private string BuildEllebexErrors(StatusInfo statusInfo, string errorMsg) {
-            string defaultErrors;
             int errCount = 0;
             StringBuilder defaultErrorBuilder = new StringBuilder(errorMsg);
             defaultErrorBuilder.AppendLine();
@@ -110,8 +109,7 @@ namespace XLS_to_XML {
             } else {
                 defaultErrorBuilder.AppendLine("DBXL returned no specific errors.");
             }
-            defaultErrors = defaultErrorBuilder.ToString();
-            return defaultErrors;
+            return defaultErrorBuilder.ToString();
         }
         #endregion
     }
