@@ -117,8 +117,7 @@ namespace MeldaRix
             {
                 // The url must be absolute or the Uri constructor throws; the callback is called
                 // only for 401 responses.
-                ICredentials cred = getCredentials(new Uri(url), authenticationType);
-                credentials = cred;
+                credentials = getCredentials(new Uri(url), authenticationType);
                 return true;
             }
             else
