@@ -146,23 +146,23 @@ namespace Norrevik.DocumentDeployer.Core
         internal object EvaluateRaw(XmlNode contextNode, string xpath)
         {
             XPathNavigator navigator = contextNode.CreateNavigator();
-            XPathExpression nodeCount = navigator.Compile(xpath);
-            nodeCount.SetContext(this);
+            XPathExpression expression = navigator.Compile(xpath);
+            expression.SetContext(this);
 
             // value can either be a constant or a XPathNodeIterator so don't belive that the intellisense picks up the possibile overloads
             // its a limitation of .NET 2.0
-            return navigator.Evaluate(nodeCount);
+            return navigator.Evaluate(expression);
         }
 
         internal void Evaluate(XmlDocument contextDocument, string xpath, out object value)
         {
             XPathNavigator navigator = contextDocument.CreateNavigator();
-            XPathExpression nodeCount = navigator.Compile(xpath);
-            nodeCount.SetContext(this);
+            XPathExpression expression = navigator.Compile(xpath);
+            expression.SetContext(this);
 
             // value can either be a constant or a XPathNodeIterator so don't belive that the intellisense picks up the possibile overloads
             // its a limitation of .NET 2.0
-            value = navigator.Evaluate(nodeCount);
+            value = navigator.Evaluate(expression);
         }
 
         /// <summary>
