@@ -221,7 +221,7 @@ namespace Norrevik.DocumentDeployer.Core
         {
             if (prefix == string.Empty && name == "Environment")
             {
-                return (IXsltContextFunction)_environment;
+                return _environment;
             }
 
             throw new ArgumentException();
