@@ -386,8 +386,8 @@ namespace Norrevik.DocumentDeployer.Core
             int currentDocId = -1;
             if (int.TryParse(documentId, out currentDocId))
             {
-                string lastModifiedTimestamp, resultType, nativeResultType;
-                XmlNode result = objectModel.GetDocument(currentDocId, out lastModifiedTimestamp, out resultType, out nativeResultType);
+                string name, author, description;
+                XmlNode result = objectModel.GetDocument(currentDocId, out name, out author, out description);
                 XmlDocument downloadedXml = new XmlDocument();
                 // copy the contents from the result node. 
                 downloadedXml.LoadXml(result.OuterXml);
