@@ -177,11 +177,11 @@ namespace Norrevik.DocumentDeployer.Core
         {
             // There is no {0} in the format string, so the id given is not written to the log.
             objectModel.LogLine(string.Format("Enumerating document ids for document type ...", documentTypeId), Logging.LoggingLevel.Verbose);
-            long DocTypeId = -1;
-            // The TryParse result is ignored, and a failed parse sets DocTypeId to 0, so a
+            long docTypeId = -1;
+            // The TryParse result is ignored, and a failed parse sets docTypeId to 0, so a
             // non-numeric id lists documents for type 0 rather than raising an error.
-            long.TryParse(documentTypeId, out DocTypeId);
-            return objectModel.ListDocumentIdsInDocumentType(DocTypeId);
+            long.TryParse(documentTypeId, out docTypeId);
+            return objectModel.ListDocumentIdsInDocumentType(docTypeId);
         }
 
         /// <summary>
@@ -399,8 +399,8 @@ namespace Norrevik.DocumentDeployer.Core
                 }
 
                 // save the document in the target folder.
-                string FilePath = Path.Combine(targetFolderPath, documentId + ".xml");
-                downloadedXml.Save(FilePath);
+                string filePath = Path.Combine(targetFolderPath, documentId + ".xml");
+                downloadedXml.Save(filePath);
                 
             }
              
@@ -446,11 +446,11 @@ namespace Norrevik.DocumentDeployer.Core
 
             // A boxed bool unboxes through "as bool?". Any other type gives null, and the node-set
             // check is tried next.
-            bool? BoolResult = result as bool?;
-            if (BoolResult.HasValue)
+            bool? boolResult = result as bool?;
+            if (boolResult.HasValue)
             {
                 evaluated = true;
-                if (BoolResult == false)
+                if (boolResult == false)
                 {
                     fail = true;
                 }
