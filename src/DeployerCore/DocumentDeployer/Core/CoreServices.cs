@@ -207,14 +207,14 @@ namespace Norrevik.DocumentDeployer.Core
         /// </summary>
         public XmlNode EscapeXml(IDeployerObjectModel objectModel, string toEscape)
         {
-            XmlDocument session = new XmlDocument();
-            session.LoadXml("<Escaped />");
+            XmlDocument escapedDocument = new XmlDocument();
+            escapedDocument.LoadXml("<Escaped />");
             // The text is escaped once here, and assigning InnerText escapes it again when
             // serialized. For example, "a&b" becomes "a&amp;amp;b" in OuterXml, and InnerXml of
             // the element gives back the once-escaped "a&amp;b".
-            session.DocumentElement.InnerText = System.Security.SecurityElement.Escape(toEscape);
+            escapedDocument.DocumentElement.InnerText = System.Security.SecurityElement.Escape(toEscape);
 
-            return session;
+            return escapedDocument;
         }
 
         /// <summary>
