@@ -599,8 +599,8 @@ namespace Norrevik.DocumentDeployer.Core
             returnDocument.DocumentElement.AppendChild(failedNode);
             
 
-            XmlNodeList deleteIds = objectModel.SelectResultNodes(matchedDocumentsXPath);
-            foreach (XmlNode docid in deleteIds)
+            XmlNodeList reshredIds = objectModel.SelectResultNodes(matchedDocumentsXPath);
+            foreach (XmlNode docid in reshredIds)
             {
                 if (objectModel.CancelCurrentOperation)
                 {
