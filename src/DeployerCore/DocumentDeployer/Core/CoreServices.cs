@@ -222,7 +222,7 @@ namespace Norrevik.DocumentDeployer.Core
         /// </summary>
         public XmlNode EnumerateDomains(IDeployerObjectModel objectModel)
         {
-            objectModel.LogLine(string.Format("Enumerating domains for user ...", new object[0]), Logging.LoggingLevel.Verbose);
+            objectModel.LogLine(string.Format("Enumerating domains for user ..."), Logging.LoggingLevel.Verbose);
 
             return objectModel.EnumerateDomains();
            
