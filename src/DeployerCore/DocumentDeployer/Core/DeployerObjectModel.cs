@@ -158,10 +158,10 @@ namespace Norrevik.DocumentDeployer.Core
         {
             XmlDocument doc = _dbxlServices.GetDocument(docId);
 
-            string refId;
+            string docTypeName;
             // Name, author and description come from the processing instruction stored in the
             // document, not from a separate server call.
-            Utilities.GetMetaDataFromDbxlPI(doc, out refId, out docId, out name, out author, out description);
+            Utilities.GetMetaDataFromDbxlPI(doc, out docTypeName, out docId, out name, out author, out description);
             return doc;
         }
 
