@@ -404,9 +404,9 @@ namespace Norrevik.DocumentDeployer.Core
                     actionResult.AppendChild(actionResultNode);
                     if (!string.IsNullOrEmpty(method.tag))
                     {
-                        XmlAttribute actionNameAttribute = runResultNode.OwnerDocument.CreateAttribute("Tag");
-                        actionNameAttribute.InnerText = method.tag;
-                        actionResultNode.Attributes.Append(actionNameAttribute);
+                        XmlAttribute tagAttribute = runResultNode.OwnerDocument.CreateAttribute("Tag");
+                        tagAttribute.InnerText = method.tag;
+                        actionResultNode.Attributes.Append(tagAttribute);
                     }
                     // A condition-false method still produces an ActionResult, containing a
                     // MethodConditionFalse element.
