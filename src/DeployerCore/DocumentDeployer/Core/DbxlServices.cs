@@ -392,7 +392,6 @@ namespace Norrevik.DocumentDeployer.Core
             string[] returnColumnsArray = returnColumns.Split(';');
             string[] filterColumnsArray = filterColumns.Split(';');
             string[] filterCriteriaArray = filterCriteria.Split(';');
-            string queryXmlString;
 
             XmlDocument queryXmlDoc = new XmlDocument();
             // The attributes start empty and are filled through the DOM after the writers close.
@@ -426,7 +425,7 @@ namespace Norrevik.DocumentDeployer.Core
 
             queryXmlDoc.SelectSingleNode("/query/@database").Value = databaseName;
             queryXmlDoc.SelectSingleNode("/query/@table").Value = tableName;
-            queryXmlString = queryXmlDoc.InnerXml;
+            string queryXmlString = queryXmlDoc.InnerXml;
 
             return QueryDBService.GetColumnsXMLStrQuery(queryXmlString);
         }
