@@ -55,7 +55,7 @@ namespace Norrevik.DocumentDeployer.Core
         /// </summary>
         private static Assembly CompileAssembly(string assemblyName, string source)
         {
-            System.CodeDom.Compiler.CodeDomProvider p = System.CodeDom.Compiler.CodeDomProvider.CreateProvider("CSharp");
+            System.CodeDom.Compiler.CodeDomProvider provider = System.CodeDom.Compiler.CodeDomProvider.CreateProvider("CSharp");
             System.CodeDom.Compiler.CompilerParameters parameters = new System.CodeDom.Compiler.CompilerParameters();
             parameters.GenerateExecutable = false;
             parameters.OutputAssembly = assemblyName;
@@ -63,7 +63,7 @@ namespace Norrevik.DocumentDeployer.Core
             parameters.TreatWarningsAsErrors = true;
             parameters.ReferencedAssemblies.Add("DeployerCore.dll");
             parameters.ReferencedAssemblies.Add("System.Xml.dll");
-            System.CodeDom.Compiler.CompilerResults results = p.CompileAssemblyFromSource(parameters, source);
+            System.CodeDom.Compiler.CompilerResults results = provider.CompileAssemblyFromSource(parameters, source);
             if (results.Errors.Count > 0)
                 throw new DeployerCoreException(results.Errors[0].ErrorText);
             return results.CompiledAssembly;
