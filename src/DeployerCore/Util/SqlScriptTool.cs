@@ -67,7 +67,7 @@ namespace Norrevik.Util
                     line = line.Trim();
                     // A separator must stand alone on its trimmed line, or be followed by a space;
                     // "GOTO" or "GO;" stays part of the batch.
-                    if (line.Equals("GO", StringComparison.InvariantCultureIgnoreCase) || line.StartsWith("GO ", StringComparison.InvariantCultureIgnoreCase))
+                    if (IsBatchSeparator(line))
                     {
                         ReplaceMacrosAndRunCommand(aConnection, builder);
                         builder = new StringBuilder();
@@ -95,9 +95,19 @@ namespace Norrevik.Util
 
             // An empty batch (two separators in a row, or one at the start) is not sent. The command
             // has no transaction or timeout set; a failing batch throws and stops the rest of the script.
-            if (aBuilder.ToString().Trim().Length > 0)
-                using (var cmd = new SqlCommand(aBuilder.ToString(), aConnection))
+            string batch = aBuilder.ToString();
+            if (batch.Trim().Length > 0)
+                using (var cmd = new SqlCommand(batch, aConnection))
                     cmd.ExecuteNonQuery();
+        }
+
+        /// <summary>
+        /// A separator stands alone on its trimmed line, or is followed by a space, in any case;
+        /// "GOTO" or "GO;" stays part of the batch.
+        /// </summary>
+        private static bool IsBatchSeparator(string line)
+        {
+            return line.Equals("GO", StringComparison.InvariantCultureIgnoreCase) || line.StartsWith("GO ", StringComparison.InvariantCultureIgnoreCase);
         }
 
         /// <summary>
@@ -115,21 +125,20 @@ namespace Norrevik.Util
                 {
                     // The end of the script ends its last batch as a separator line does.
                     line = line == null ? "GO" : line.Trim();
-                    // As in ExecuteScript, a separator stands alone on its trimmed line, or is
-                    // followed by a space, in any case; "GOTO" stays part of the batch.
-                    if (line.Equals("GO", StringComparison.InvariantCultureIgnoreCase) || line.StartsWith("GO ", StringComparison.InvariantCultureIgnoreCase))
+                    if (IsBatchSeparator(line))
                     {
                         foreach (string key in m_macros.Keys)
                             builder.Replace("$(" + key + ")", m_macros[key]);
                         // An empty batch (two separators in a row, or one at the start) is not sent.
-                        if (builder.ToString().Trim().Length > 0)
+                        string batch = builder.ToString();
+                        if (batch.Trim().Length > 0)
                         {
                             using (var cmd = new SqlCommand())
                             {
                                 cmd.Transaction = sqlTrans;
                                 cmd.Connection = sqlTrans.Connection;
                                 cmd.CommandType = CommandType.Text;
-                                cmd.CommandText = builder.ToString();
+                                cmd.CommandText = batch;
                                 try
                                 {
                                     cmd.ExecuteNonQuery();

@@ -58,7 +58,7 @@ namespace Norrevik.Util
 					sLine = sLine.Trim();
 					// A batch ends at a line that is exactly GO or starts with "GO "; the GO line
 					// itself is never sent.
-					if (sLine.Equals("GO", StringComparison.InvariantCultureIgnoreCase) || sLine.StartsWith("GO ", StringComparison.InvariantCultureIgnoreCase))
+					if (IsBatchSeparator(sLine))
 					{
 						// Replace all the macros in the builder, prepare and execute the
 						// command.
@@ -88,9 +88,19 @@ namespace Norrevik.Util
 				aBuilder.Replace("$(" + key + ")", m_macros[key]);
 
 			// An empty batch (two separators in a row, or one at the start) is not sent.
-			if (aBuilder.ToString().Trim().Length > 0)
-				using (SqlCommand sqlCmd = new SqlCommand(aBuilder.ToString(), aConnection))
+			string batch = aBuilder.ToString();
+			if (batch.Trim().Length > 0)
+				using (SqlCommand sqlCmd = new SqlCommand(batch, aConnection))
 					sqlCmd.ExecuteNonQuery();
+		}
+
+		/// <summary>
+		/// A batch ends at a line that is exactly GO or starts with "GO ", in any case; "GOTO" stays
+		/// part of the batch.
+		/// </summary>
+		private static bool IsBatchSeparator(string line)
+		{
+			return line.Equals("GO", StringComparison.InvariantCultureIgnoreCase) || line.StartsWith("GO ", StringComparison.InvariantCultureIgnoreCase);
 		}
 
 		/// <summary>
@@ -111,22 +121,21 @@ namespace Norrevik.Util
 					// The end of the script ends its last batch as a GO line does.
 					line = line == null ? "GO" : line.Trim();
 
-					// As in ExecuteScript, a batch ends at a line that is exactly GO or starts with
-					// "GO ", in any case; "GOTO" stays part of the batch.
-					if (line.Equals("GO", StringComparison.InvariantCultureIgnoreCase) || line.StartsWith("GO ", StringComparison.InvariantCultureIgnoreCase))
+					if (IsBatchSeparator(line))
 					{
 						foreach (string key in m_macros.Keys)
 							builder.Replace("$(" + key + ")", m_macros[key]);
 
 						// An empty batch (two GO lines in a row, or one at the start) is not sent.
-						if (builder.ToString().Trim().Length > 0)
+						string batch = builder.ToString();
+						if (batch.Trim().Length > 0)
 						{
 							using (SqlCommand sqlCmd = new SqlCommand())
 							{
 								sqlCmd.Transaction = sqlTrans;
 								sqlCmd.Connection = sqlTrans.Connection;
 								sqlCmd.CommandType = System.Data.CommandType.Text;
-								sqlCmd.CommandText = builder.ToString();
+								sqlCmd.CommandText = batch;
 								try
 								{
 									sqlCmd.ExecuteNonQuery();
